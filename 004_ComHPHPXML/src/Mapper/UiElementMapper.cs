@@ -1,0 +1,732 @@
+namespace Com.HP.HPXML.Mapper 
+{
+    //This class is used to hold supplies data gathered from the printer
+    public class SuppliesStatusData
+    {
+        //Private members of the class
+        UiElementMapper.UiConsumableLabelCodes _labelCode;
+        UiElementMapper.UiConsumablesAuthorizationState _state;
+        UiElementMapper.UiConsumablesMeasuredQuantityState _measuredQuantityState;
+        UiElementMapper.UiConsumablesBrandOptions _brandOption;
+        UiElementMapper.UiConsumableStateAction _stateAction;
+        string _partNumber;
+        bool _percentRemainingSupported;
+        decimal _percentRemaining;
+        bool _pagesRemainingSupported;
+        int _pagesRemaining;
+        bool _consumableEstimatedPagesSupported;
+        int _consumableEstimatedPages;
+        string _serialNumber;
+        bool _pagesPrintedSupported;
+        int _pagesPrinted;
+        bool _installDateSupported;
+        System.DateTime _installDate;
+        bool _lastUseDateSupported;
+        System.DateTime _lastUseDate;
+        string _selectibilityNumber;
+        string _cmi;
+        string _cl;
+        string _cSignature;
+        string _RSAcSignature;
+        System.DateTime _cmd;
+        bool _needHPGenuineAck;
+
+        public SuppliesStatusData(UiElementMapper.UiConsumableLabelCodes labelCode,
+             UiElementMapper.UiConsumablesAuthorizationState state,
+             UiElementMapper.UiConsumablesMeasuredQuantityState measuredQuantityState,
+             UiElementMapper.UiConsumablesBrandOptions brandOption,
+             UiElementMapper.UiConsumableStateAction stateAction,
+             string cartridgeModelInfomation, string cartridgeLife, System.DateTime cartridgeManufacturingDate,
+             byte[] cartridgeMemoryTag1, byte[] cartridgeMemoryTag2, byte[] ConsumableManufacturingSig,
+             string cartridgeSerialNumber, bool needAck)
+        {
+            _labelCode = labelCode;
+            _state = state;
+            _measuredQuantityState = measuredQuantityState;
+            _brandOption = brandOption;
+            _stateAction = stateAction;
+            _partNumber = null;
+            _selectibilityNumber = null;
+            _percentRemainingSupported = false;
+            _pagesRemainingSupported = false;
+            _consumableEstimatedPagesSupported = false;
+            _pagesPrintedSupported = false;
+            _installDateSupported = false;
+            _lastUseDateSupported = false;
+            _cmi = cartridgeModelInfomation;
+            _cl = cartridgeLife;
+            _cmd = cartridgeManufacturingDate;
+            string signatureStr1=null;
+            if (cartridgeMemoryTag1 != null)
+            {
+                signatureStr1 = convertToHexString(cartridgeMemoryTag1);
+                signatureStr1 = signatureStr1.Substring(signatureStr1.Length - 4,4);
+            }
+            string signatureStr2 = null;
+            if (cartridgeMemoryTag2 != null)
+            {
+                signatureStr2 = convertToHexString(cartridgeMemoryTag2);
+                signatureStr2=signatureStr2.Substring(signatureStr2.Length-4,4);
+            }
+            string signatureStr3 = null;
+            if (ConsumableManufacturingSig != null)
+            {
+                signatureStr3 = convertToHexString(ConsumableManufacturingSig);
+            }
+            _cSignature = signatureStr1 + signatureStr2;
+            _RSAcSignature = signatureStr3;
+            _serialNumber = cartridgeSerialNumber;
+            _needHPGenuineAck=needAck;
+        }
+
+        public UiElementMapper.UiConsumableLabelCodes labelCode
+        {
+            get { return _labelCode; }
+        }
+
+        public string cartridgeModelInformation
+        {
+            get { return _cmi; }
+        }
+
+        public System.DateTime cartridgeManufacturerDate
+        {
+            get { return _cmd; }
+        }
+
+        public string cartridgeLife
+        {
+            get { return _cl; }
+        }
+
+        public string cartridgeSignature
+        {
+            get { return _cSignature; }
+        }
+
+        public string RSAcartridgeSignature
+        {
+            get { return _RSAcSignature; }
+        }
+
+        public bool NeedHPGenuineAck
+        {
+            get { return _needHPGenuineAck; }
+        }
+
+        public UiElementMapper.UiConsumablesAuthorizationState state
+        {
+            get { return _state; }
+        }
+
+        public UiElementMapper.UiConsumablesMeasuredQuantityState measuredQuantityState
+        {
+            get { return _measuredQuantityState; }
+        }
+
+        public UiElementMapper.UiConsumableStateAction stateAction
+        {
+            get { return _stateAction; }
+        }
+
+        public UiElementMapper.UiConsumablesBrandOptions brandOption
+        {
+            get { return _brandOption; }
+        }
+
+        public bool percentRemainingSupported
+        {
+            get { return _percentRemainingSupported; }
+        }
+
+        public bool pagesRemainingSupported
+        {
+            get { return _pagesRemainingSupported; }
+        }
+
+        public bool consumableEstimatedPagesSupported
+        {
+            get { return _consumableEstimatedPagesSupported; }
+        }
+
+        public bool pagesPrintedSupported
+        {
+            get { return _pagesPrintedSupported; }
+        }
+
+        public bool installDateSupported
+        {
+            get { return _installDateSupported; }
+        }
+
+        public bool lastUseDateSupported
+        {
+            get { return _lastUseDateSupported; }
+        }
+
+        public string partNumber
+        {
+            get { return _partNumber; }
+            set { _partNumber = value; }
+        }
+
+        public string selectibilityNumber
+        {
+            get { return _selectibilityNumber; }
+            set { _selectibilityNumber = value; }
+        }
+
+        public decimal percentRemaining
+        {
+            get { return _percentRemaining; }
+            set
+            {
+                _percentRemaining = value;
+                _percentRemainingSupported = true;
+            }
+        }
+
+        public int pagesRemaining
+        {
+            get { return _pagesRemaining; }
+            set
+            {
+                _pagesRemaining = value;
+                _pagesRemainingSupported = true;
+            }
+        }
+
+        public int consumableEstimatedPages
+        {
+            get { return _consumableEstimatedPages; }
+            set
+            {
+                _consumableEstimatedPages = value;
+                _consumableEstimatedPagesSupported = true;
+            }
+        }
+
+        public string serialNumber
+        {
+            get { return _serialNumber; }
+            set { _serialNumber = value; }
+        }
+
+        public int pagesPrinted
+        {
+            get { return _pagesPrinted; }
+            set
+            {
+                _pagesPrinted = value;
+                _pagesPrintedSupported = true;
+            }
+        }
+
+        public System.DateTime installDate
+        {
+            get { return _installDate; }
+            set
+            {
+                _installDate = value;
+                _installDateSupported = true;
+            }
+        }
+
+        public System.DateTime lastUseDate
+        {
+            get { return _lastUseDate; }
+            set
+            {
+                _lastUseDate = value;
+                _lastUseDateSupported = true;
+            }
+        }
+
+        override public string ToString()
+        {
+            System.Text.StringBuilder returnString = new System.Text.StringBuilder();
+            returnString.Append(_labelCode.ToString()).Append(": ")
+            .Append("State: ").Append(_state.ToString()).Append(", ")
+            .Append("Measured qty: ").Append(_measuredQuantityState.ToString()).Append(", ")
+            .Append("Brand: ").Append(_brandOption.ToString()).Append(", ")
+            .Append("Action: ").Append(_stateAction.ToString());
+            return returnString.ToString();
+        }
+
+        private string convertToHexString(byte[] bytes)
+        {
+            string result = null;
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                string cur = bytes[i].ToString("X2");
+                result += cur;
+            }
+            return result;
+        }
+        
+        public string DetailsToString()
+        {
+            System.Text.StringBuilder returnString = new System.Text.StringBuilder();
+            returnString.Append(_labelCode.ToString()).Append(" details: ")
+            .Append("Part number: ").Append(_partNumber);
+            if (_percentRemainingSupported)
+            {
+                returnString.Append(", ").Append("Percent remaining: ").Append(_percentRemaining.ToString());
+            }
+            if (_consumableEstimatedPagesSupported)
+            {
+                returnString.Append(", ").Append("Consumable Estimated Pages: ").Append(_consumableEstimatedPages.ToString());
+            }
+            if (_pagesRemainingSupported)
+            {
+                returnString.Append(", ").Append("Pages remaining: ").Append(_pagesRemaining.ToString());
+            }
+            if (_pagesPrintedSupported)
+            {
+                returnString.Append(", ").Append("Pages printed: ").Append(_pagesPrinted.ToString());
+            }
+            try
+            {
+                if (_installDateSupported)
+                {
+                    returnString.Append(", ").Append("Install date: ").Append(_installDate.ToShortDateString());
+                }
+                if (_lastUseDateSupported)
+                {
+                    returnString.Append(", ").Append("Last used date: ").Append(_lastUseDate.ToShortDateString());
+                }
+            }
+            catch (System.Exception e)
+            {
+                System.Console.WriteLine("Could not output date string: {0}", e.Message);
+            }
+            return returnString.ToString();
+        }
+    }
+
+    public interface AlertsElementMapper
+    {
+        bool ColorSupported { get; }
+        bool FaxSupported { get; }
+        UiElementMapper.UiStatusCategory[] StatusMessages { get; }
+        AlertTableData[] AlertTable { get; }
+        SuppliesStatusData[] SuppliesStatus { get; }
+        UiElementMapper.UiConsumableLabelCodes[] getSupportedConsumableLabelCodes();
+    }
+
+    public interface DeviceConfigPageElementMapper
+    {
+        string ProductName { get; }
+        string FormatterNumber { get; }
+        string ProductSerialNumber { get; }
+        string ServiceId { get; }
+        string FirmwareDatecode { get; }
+        string TelecomVersion { get; }
+        bool AdfSupported { get; }
+        bool AdfInstalled { get; }
+        bool ColorSupported { get; }
+        bool ColorEnabled { get; }
+        bool MaxMonoPrintResolutionSupported { get; }
+        string MaxMonoPrintResolution { get; }
+        bool MaxColorPrintResolutionSupported { get; }
+        string MaxColorPrintResolution { get; }
+        string ControllerNumber { get; }
+        string DeviceDescription { get; }
+        string DeviceLanguage { get; }
+        System.Collections.ArrayList DeviceLanguageSupport { get; }
+        string AssetNumber { get; }
+        string CompanyName { get; }
+        string ContactPerson { get; }
+        bool PasswordSet { get; }
+        bool PasswordSetSupported { get; }
+        string HardwareAddress { get; }
+        string DefaultHostName { get; }
+        string IpAddress { get; }
+        string Ipv6Address { get; }
+        string Ipv4Status { get; }
+        string Ipv6Status { get; }
+        System.Collections.ArrayList Ipv4StatusSupport { get; }
+        System.Collections.ArrayList Ipv6StatusSupport { get; }
+        bool ShowIpOnCpSupported { get; }
+        bool ShowIpOnCp { get; }
+        string TotalMemory { get; }
+        string AvailableMemory { get; }
+        bool PclSupported { get; }
+        bool Pcl5cSupported { get; }
+        bool Pcl5eSupported { get; }
+        bool PclXlSupported { get; }
+        bool PsSupported { get; }
+        bool PdfSupported { get; }
+        bool DIMM1Enabled { get; }
+        bool DIMM2Enabled { get; }
+        string DIMM1_Side1Size { get; }
+        string DIMM1_Side1Type { get; }
+        string DIMM1_Side2Size { get; }
+        string DIMM1_Side2Type { get; }
+        System.Collections.ArrayList DIMM1_TypeSupport { get; }
+        int TotalPagesPrinted { get; }
+        bool TotalPagesPrintedSupported { get; }
+        int TotalColorPagesPrinted { get; }
+        bool TotalColorPagesPrintedSupported { get; }
+        int TotalMonoPagesPrinted { get; }
+        bool TotalMonoPagesPrintedSupported { get; }
+        int TotalDuplexPagesPrinted { get; }
+        bool TotalDuplexPagesPrintedSupported { get; }
+        int TotalPagesMispicked { get; }
+        bool TotalPagesMispickedSupported { get; }
+        int TotalPagesJammed { get; }
+        bool TotalPagesJammedSupported { get; }
+        int TotalPagesEconomode { get; }
+        bool TotalPagesEconomodeSupported { get; }
+        int TotalPCL6PagesPrinted { get; }
+        bool TotalPCL6PagesPrintedSupported { get; }
+        int TotalPSPagesPrinted { get; }
+        bool TotalPSPagesPrintedSupported { get; }
+        int TotalPCLPagesPrinted { get; }
+        bool TotalPCLPagesPrintedSupported { get; }
+        int PhotoColorPagesPrinted { get; }
+        bool PhotoColorPagesPrintedSupported { get; }
+        int PhotoMonoPagesPrinted { get; }
+        bool PhotoMonoPagesPrintedSupported { get; }
+        int PhotoCompactFlashInsertCount { get; }
+        bool PhotoCompactFlashInsertCountSupported { get; }
+        int PhotoMemoryStickInsertCount { get; }
+        bool PhotoMemoryStickInsertCountSupported { get; }
+        int PhotoMemoryStickProInsertCount { get; }
+        bool PhotoMemoryStickProInsertCountSupported { get; }
+        int PhotoSmartMediaInsertCount { get; }
+        bool PhotoSmartMediaInsertCountSupported { get; }
+        int PhotoSecureDigitalInsertCount { get; }
+        bool PhotoSecureDigitalInsertCountSupported { get; }
+        int PhotoMMCInsertCount { get; }
+        bool PhotoMMCInsertCountSupported { get; }
+        int PhotoXDInsertCount { get; }
+        bool PhotoXDInsertCountSupported { get; }
+        int PictBridgePagesPrinted { get; }
+        bool PictBridgePagesPrintedSupported { get; }
+        int PictBridgeConnections { get; }
+        bool PictBridgeConnectionsSupported { get; }
+        int CopyFlatbedPagesScanned { get; }
+        bool CopyFlatbedPagesScannedSupported { get; }
+        int CopyADFPagesScanned { get; }
+        bool CopyADFPagesScannedSupported { get; }
+        int CopyMonoPagesPrinted { get; }
+        bool CopyMonoPagesPrintedSupported { get; }
+        int CopyColorPagesPrinted { get; }
+        bool CopyColorPagesPrintedSupported { get; }
+        int ScanADFPagesToHost { get; }
+        bool ScanADFPagesToHostSupported { get; }
+        int ScanFlatbedPagesToHost { get; }
+        bool ScanFlatbedPagesToHostSupported { get; }
+        bool FaxEnabled { get; }
+        bool FaxSupported { get; }
+        int FaxADFPagesScanned { get; }
+        bool FaxADFPagesScannedSupported { get; }
+        int FaxFlatbedPagesScanned { get; }
+        bool FaxFlatbedPagesScannedSupported { get; }
+        int FaxPagesPrinted { get; }
+        bool FaxPagesPrintedSupported { get; }
+        int FaxPagesSentFromPC { get; }
+        bool FaxPagesSentFromPCSupported { get; }
+        int FaxPagesReceivedToPC { get; }
+        bool FaxPagesReceivedToPCSupported { get; }
+        int ScannerEngineTotalADFPages { get; }
+        bool ScannerEngineTotalADFPagesSupported { get; }
+        int ScannerEngineTotalFlatbedPages { get; }
+        bool ScannerEngineTotalFlatbedPagesSupported { get; }
+        int ScannerEnginePagesJammed { get; }
+        bool ScannerEnginePagesJammedSupported { get; }
+        string DefaultPaperSize { get; }
+        System.Collections.ArrayList DefaultPaperSizeSupport { get; }
+        string DefaultPaperType { get; }
+        System.Collections.ArrayList DefaultPaperTypeSupport { get; }
+        bool Tray1SizeSupported { get; }
+        string Tray1Size { get; }
+        System.Collections.ArrayList Tray1SizeSupport { get; }
+        bool Tray1TypeSupported { get; }
+        string Tray1Type { get; }
+        System.Collections.ArrayList Tray1TypeSupport { get; }
+        bool Tray2SizeSupported { get; }
+        string Tray2Size { get; }
+        System.Collections.ArrayList Tray2SizeSupport { get; }
+        bool Tray2TypeSupported { get; }
+        string Tray2Type { get; }
+        System.Collections.ArrayList Tray2TypeSupport { get; }
+        bool Tray3SizeSupported { get; }
+        string Tray3Size { get; }
+        System.Collections.ArrayList Tray3SizeSupport { get; }
+        bool Tray3TypeSupported { get; }
+        string Tray3Type { get; }
+        System.Collections.ArrayList Tray3TypeSupport { get; }
+        int PaperOutTime { get; }
+        string PaperOutAction { get; }
+        bool ManualFeed { get; }
+        bool ManualFeedSupported { get; }
+        bool Duplex { get; }
+        bool DuplexSupported { get; }
+        string DuplexBind { get; }
+        bool DuplexBindSupported { get; }
+        System.Collections.ArrayList DuplexBindSupport { get; }
+        System.Collections.ArrayList MediaTypeModeSupport { get; }
+        string PlainMediaType { get; }
+        string HPMatte90gMediaType { get; }
+        string HPMatte105gMediaType { get; }
+        string HPMatte120gMediaType { get; }
+        string HPMatte160gMediaType { get; }
+        string HPCoverMediaType { get; }
+        string HPMattePhotoMediaType { get; }
+        string HPGlossy130gMediaType { get; }
+        string HPGlossy120gMediaType { get; }
+        string HPGlossy160gMediaType { get; }
+        string HPTriGlossy160gMediaType { get; }
+        string HPGlossyPhotoMediaType { get; }
+        string HPPhotoMediaType { get; }
+        string HPPhotoPlusMediaType { get; }
+        string HPPremiumCoverMediaType { get; }
+        string HPPremiumPlusPhotoMediaType { get; }
+        string LightMediaType { get; }
+        string MidWeightMediaType { get; }
+        string HeavyMediaType { get; }
+        string ExtraHeavyMediaType { get; }
+        string CardStockMediaType { get; }
+        string LightGlossyMediaType { get; }
+        string GlossMediaType { get; }
+        string HeavyGlossMediaType { get; }
+        string XHeavyGlossyMediaType { get; }
+        string CardGlossyMediaType { get; }
+        string TransparencyMediaType { get; }
+        string LabelsMediaType { get; }
+        string LetterheadMediaType { get; }
+        string EnvelopeMediaType { get; }
+        string HeavyEnvelopeMediaType { get; }
+        string PreprintedMediaType { get; }
+        string PrepunchedMediaType { get; }
+        string ColoredMediaType { get; }
+        string BondMediaType { get; }
+        string RecycledMediaType { get; }
+        string RoughMediaType { get; }
+        string HeavyRoughMediaType { get; }
+        string ToughMediaType { get; }
+        string OpaqueFilmMediaType { get; }
+        bool AutoContinue { get; }
+        bool AutoContinueSupported { get; }
+        int Copies { get; }
+        bool CopiesSupported { get; }
+        string Courier { get; }
+        string Orientation { get; }
+        bool Ret { get; }
+        bool RetSupported { get; }
+        bool WideA4 { get; }
+        bool WideA4Supported { get; }
+        string MonoPrintResolution { get; }
+        string MonoBitsPerPixel { get; }
+        bool MonoPrintResolutionSupported { get; }
+        string ColorPrintResolution { get; }
+        string ColorBitsPerPixel { get; }
+        bool ColorPrintResolutionSupported { get; }
+        bool Economode { get; }
+        bool EconomodeSupported { get; }
+        int BlackPrintDensity { get; }
+        bool BlackPrintDensitySupported { get; }
+        bool FastFirstPageOut { get; }
+        bool FastFirstPageOutSupported { get; }
+        int ConnectionTimeout { get; }
+        bool ConnectionTimeoutSupported { get; }
+        string JamRecovery { get; }
+        System.Collections.ArrayList JamRecoverySupport { get; }
+        string Pcl5FontSource { get; }
+        string Pcl5FontNumber { get; }
+        string Pcl5FontPitch { get; }
+        string Pcl5FontPointSize { get; }
+        string Pcl5SymbolSet { get; }
+        System.Collections.ArrayList Pcl5SymbolSetSupport { get; }
+        string Pcl5FormLines { get; }
+        bool Pcl5LineTermination { get; }
+        bool PsPrintError { get; }
+        bool RestrictColorSupported { get; }
+        bool RestrictColor { get; }
+        bool OverrideActive { get; }
+        bool MPACCOActiveSupported { get; }
+        bool MPACCOActive { get; }
+        string SleepDelay { get; }
+        string AutoOffDelay { get; }
+        bool PhotoCardSupported { get; }
+        bool PhotoCardEnabled { get; }
+        string PhotoImageSize { get; }
+        System.Collections.ArrayList PhotoImageSizeSupport { get; }
+        bool PhotoNumCopiesSupported { get; }
+        int PhotoNumCopies { get; }
+        string PhotoOutputColor { get; }
+        System.Collections.ArrayList PhotoOutputColorSupport { get; }
+        bool CopySupported { get; }
+        bool CopyEnabled { get; }
+        string CopyQuality { get; }
+        System.Collections.ArrayList CopyQualitySupport { get; }
+        UiElementMapper.UiContrast CopyContrast { get; }
+        string Collation { get; }
+        int NumberCopies { get; }
+        string DefaultCopyReduceEnlarge { get; }
+        System.Collections.ArrayList DeviceReduceEnlargeSupport { get; }
+        int CopyOptionsCustom { get; }
+        string FaxResolution { get; }
+        System.Collections.ArrayList FaxResolutionSupport { get; }
+        UiElementMapper.UiContrast FaxContrast { get; }
+        string FaxGlassPageSize { get; }
+        System.Collections.ArrayList FaxGlassPageSizeSupport { get; }
+        string DialMode { get; }
+        System.Collections.ArrayList DialModeSupport { get; }
+        bool RedialOnBusy { get; }
+        bool RedialOnNoAnswer { get; }
+        bool RedialOnCommError { get; }
+        string DialPrefixValue { get; }
+        bool DetectDialTone { get; }
+        bool BillingCodes { get; }
+        string AnswerMode { get; }
+        System.Collections.ArrayList AnswerModeSupport { get; }
+        int RingsToAnswer { get; }
+        string AnswerRingPattern { get; }
+        System.Collections.ArrayList AnswerRingPatternSupport { get; }
+        bool ExtensionPhone { get; }
+        bool SilenceDetectionSupported { get; }
+        bool SilenceDetectionEnabled { get; }
+        bool FitToPage { get; }
+        bool StampReceivedFaxes { get; }
+        bool FaxNumberConfirmationSupported { get; }
+        bool FaxNumberConfirmationEnabled { get; }
+        bool FaxForwardEnabled { get; }
+        bool BlockFaxesEnabled { get; }
+        bool ErrorCorrectionEnabled { get; }
+        bool V34Supported { get; }
+        bool V34Enabled { get; }
+        bool FaxSpeedSupported { get; }
+        string FaxSpeed { get; }
+        System.Collections.ArrayList FaxSpeedSupport { get; }
+        string LineMonitorVolume { get; }
+        System.Collections.ArrayList LineMonitorVolumeSupport { get; }
+        string AlarmVolume { get; }
+        System.Collections.ArrayList AlarmVolumeSupport { get; }
+        string RingVolume { get; }
+        System.Collections.ArrayList RingVolumeSupport { get; }
+        string KeyPressVolume { get; }
+        System.Collections.ArrayList KeyPressVolumeSupport { get; }
+        string FaxCallReport { get; }
+        System.Collections.ArrayList FaxCallReportSupport { get; }
+        string FaxConfirmationReport { get; }
+        System.Collections.ArrayList FaxConfirmationSupport { get; }
+        string FaxErrorReport { get; }
+        System.Collections.ArrayList FaxErrorReportSupport { get; }
+        bool IncludeFirstPageEnabled { get; }
+        bool AutoLogPrintingEnabled { get; }
+        string T30TraceOptions { get; }
+        System.Collections.ArrayList T30TraceOptionsSupport { get; }
+    }
+
+    public interface DeviceInfoPageElementMapper
+    {
+        void WriteSettings(XmlObjectManager.SetType setMethod);
+        string DeviceDescription { get; set; }
+        int DeviceDescriptionStringLength { get; }
+        string AssetNumber { get; set; }
+        int AssetNumberStringLength { get; }
+        string CompanyName { get; set; }
+        int CompanyNameStringLength { get; }
+        string ContactPerson { get; set; }
+        int ContactPersonStringLength { get; }
+    }
+
+    public interface DeviceStatusPageElementMapper
+    {
+        bool ColorSupported { get; }
+        bool FaxSupported { get; }
+        UiElementMapper.UiStatusCategory[] StatusMessages { get; }
+        AlertTableData[] AlertTable { get; }
+        SuppliesStatusData[] SuppliesStatus { get; }
+        UiElementMapper.UiConsumableLabelCodes[] getSupportedConsumableLabelCodes();
+    }
+
+    public interface ErrorLogPageElementMapper
+    {
+        string ErrorLogData { get; }
+    }
+
+    public interface EventLogPageElementMapper
+    {
+        int NumberEntriesInUse { get; }
+        int MaximumNumberOfEntries { get; }
+        EventLogEntry[] EventLogEntryList {get;}
+    }
+
+    public interface OCVPageElementMapper
+    {
+        string WriteSettings(XmlObjectManager.SetType setMethod);
+        string BlackCartridgeInsertAcknowledge(bool testmode = false);
+        string CyanCartridgeInsertAcknowledge(bool testmode = false);
+        string MagentaCartridgeInsertAcknowledge(bool testmode = false);
+        string YellowCartridgeInsertAcknowledge(bool testmode = false);
+    }
+
+    public interface PaperTypesPageElementMapper
+    {
+        void WriteSettings(XmlObjectManager.SetType setMethod);
+        string PlainMediaType { get; set; }
+        string LightMediaType { get; set; }
+        string HeavyMediaType { get; set; }
+        string CardStockMediaType { get; set; }
+        string ColoredMediaType { get; set; }
+        string BondMediaType { get; set; }
+        string LetterheadMediaType { get; set; }
+        string PrepunchedMediaType { get; set; }
+        string PreprintedMediaType { get; set; }
+        string RecycledMediaType { get; set; }
+        string LabelsMediaType { get; set; }
+        string EnvelopeMediaType { get; set; }
+        string RoughMediaType { get; set; }
+        string TransparencyMediaType { get; set; }
+        string IntermediateMediaType { get; set; }
+        string HeavyRoughMediaType { get; set; }
+        string ExtraHeavyMediaType { get; set; }
+        string MidWeightMediaType { get; set; }
+        System.Collections.ArrayList PlainMediaTypeList { get; }
+        System.Collections.ArrayList LightMediaTypeList { get; }
+        System.Collections.ArrayList HeavyMediaTypeList { get; }
+        System.Collections.ArrayList CardStockMediaTypeList { get; }
+        System.Collections.ArrayList ColoredMediaTypeList { get; }
+        System.Collections.ArrayList BondMediaTypeList { get; }
+        System.Collections.ArrayList LetterheadMediaTypeList { get; }
+        System.Collections.ArrayList PrepunchedMediaTypeList { get; }
+        System.Collections.ArrayList PreprintedMediaTypeList { get; }
+        System.Collections.ArrayList RecycledMediaTypeList { get; }
+        System.Collections.ArrayList LabelsMediaTypeList { get; }
+        System.Collections.ArrayList EnvelopeMediaTypeList { get; }
+        System.Collections.ArrayList RoughMediaTypeList { get; }
+        System.Collections.ArrayList TransparencyMediaTypeList { get; }
+        System.Collections.ArrayList IntermediateMediaTypeList { get; }
+        System.Collections.ArrayList HeavyRoughMediaTypeList { get; }
+        System.Collections.ArrayList ExtraHeavyMediaTypeList { get; }
+        System.Collections.ArrayList MidWeightMediaTypeList { get; }
+        void RestorePrintModes();
+    }
+
+    public interface PasswordPageElementMapper
+    {
+        void WriteSettings(XmlObjectManager.SetType setMethod);
+        string Password { get; set; }
+        string ProductSerialNumber { get; }
+    }
+
+    public interface SuppliesStatusPageElementMapper
+    {
+        UiElementMapper.UiConsumableLabelCodes[] getSupportedConsumableLabelCodes();
+        SuppliesStatusData getConsumableData(UiElementMapper.UiConsumableLabelCodes consumableCode);
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    public enum UiElementMapperClassDataModel
+    {
+        LEDM=0,
+        PLSXML = 1,
+        PML = 2,
+    }
+}
