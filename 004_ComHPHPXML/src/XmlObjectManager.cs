@@ -20,7 +20,7 @@ namespace Com.HP.HPXML
 	public abstract class XmlObjectManager : IDeviceObject
 	{
 		public enum ConnectionType { Direct, Network, File };
-		public enum SetType { New, Change, Remove };
+		public enum SetType { New, Change, Remove, SINGLE_SETTING, SetList };
         public event DeviceConnectedEventHandler DeviceConnected;
         public event DeviceDisconnectedEventHandler DeviceDisconnected;
         
@@ -271,7 +271,7 @@ namespace Com.HP.HPXML
 		/// </summary>
 		/// <param name="fileName">Name of the file.</param>
 		/// <returns></returns>
-		private byte[] GetTreeFromFile(string fileName)
+		protected byte[] GetTreeFromFile(string fileName)
 		{
 			string fullFileName = this._fileLocation + fileName;
             
@@ -441,7 +441,7 @@ namespace Com.HP.HPXML
 						case HPServiceCommunicator.DeviceResponse.ResponseCodeEnum.HPSC_HTTP_OK:
 						case HPServiceCommunicator.DeviceResponse.ResponseCodeEnum.HPSC_HTTP_CREATED:
 				        case HPServiceCommunicator.DeviceResponse.ResponseCodeEnum.HPSC_HTTP_ACCEPTED:
-							_currentResponseCode = ((int)response.ResponseCode).ToString();
+							// The code stays null: as after GetTreeData, null means success.
 							// This fixed text is stored for every 2xx reply, so LocationHeader
 							// never holds a real header value.
 							_locationHeader = "NOT SURE IF SERVICE WILL RETURN A LOCATION";
@@ -486,6 +486,8 @@ namespace Com.HP.HPXML
                     success = HttpPostRequest(requestUrl, body, ref response, timeOut);
                     break;
                 case SetType.Change:
+                case SetType.SINGLE_SETTING:
+                case SetType.SetList:
                     success = HttpPutRequest(requestUrl, body, ref response, timeOut);
                     break;
                 case SetType.Remove:

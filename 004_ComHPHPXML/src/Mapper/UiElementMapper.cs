@@ -729,4 +729,414 @@ namespace Com.HP.HPXML.Mapper
         PLSXML = 1,
         PML = 2,
     }
+
+    /// <summary>
+    /// Base of the UI element mappers. It holds the UI values the mappers produce and the
+    /// processors read. Where the mappers and the processors name one value differently, the
+    /// second name is an alias of the first. Numbered values carry the name of the device value
+    /// that the LEDM mappers map to that number.
+    /// </summary>
+    public abstract class UiElementMapper
+    {
+        public enum UiConsumableLabelCodes
+        {
+            // Declared after the mappers' names so that ToString() gives the processors' names
+            // (Mono): "res_color_Black", "res_alertID_..._Black".
+            NotSet = 0,
+            // The processors' name for no colour
+            Unknown = NotSet,
+            BlackOrMono = 2,
+            // The processors' name for the black cartridge
+            Black = BlackOrMono,
+            Cyan = 3,
+            Magenta = 4,
+            Yellow = 5,
+        }
+
+        public enum UiConsumablesAuthorizationState
+        {
+            NotSet = 0,
+            // A cartridge in no special state takes the processor's "note" path (brand and level checks)
+            note = NotSet,
+            Authenticated = 1,
+            Authorized = Authenticated,
+            AuthenticationFailed = 2,
+            Genuine = 3,
+            NewConsumableInstallationBlocked = 4,
+            OutOfRange = 5,
+            Unauthenticated = 6,
+            UnauthenticatedInstallationBlocked = 7,
+            NewExcessWaste = 8,
+            EncryptionError = 9,
+            EncryptionTimeout = 10,
+            NotInstalled = 11,
+            Used = 12,
+            used = Used,
+            missing = 13,
+            badData = 14,
+            antiTheftEnabled = 15,
+            unsupportedVendor = 16,
+        }
+
+        public enum UiConsumablesMeasuredQuantityState
+        {
+            NotSet = 0,
+            Ok = 1,
+            // The device's three normal levels are all the processors' Ok
+            Full = Ok,
+            High = Ok,
+            Medium = Ok,
+            Low = 2,
+            low = Low,
+            VeryLow = 3,
+            UnsupportedVeryLow = 4,
+            Out = 5,
+            // An empty cartridge is the processors' Out (replace)
+            Empty = Out,
+            veryLowPrompt = 6,
+            veryLowWarning = 7,
+            veryLowOverrideable = 8,
+        }
+
+        public enum UiConsumablesBrandOptions
+        {
+            NotSet = 0,
+            Original = 1,
+            // The device's own brand
+            HP = Original,
+            Compatible = 2,
+            NotFromHp = 3,
+            Non_HP = NotFromHp,
+        }
+
+        public enum UiConsumableStateAction
+        {
+            Reserved = 0,
+            AllowStoreContinue,
+            InhibitInstallHold,
+            InhibitInstallContinue,
+            InstallAllowedUntilEmpty,
+            C,
+            B,
+            S,
+        }
+
+        public enum UiAlertSeverity
+        {
+            unknown = 0,
+            // The mapper's undefined severity is the processor's unknown
+            undefined = unknown,
+            fatal = 1,
+            // The processor looks for critical alerts; the mapper produces fatal ones
+            critical = fatal,
+            warning = 2,
+            message = 3,
+            attention = 4,
+            Severity_high = 5,
+            Severity_medium = 6,
+            Severity_low = 7,
+            Severity_none = 8,
+        }
+
+        public enum UiAlertDetailsCategory
+        {
+            consumableLabelCode = 1,
+            // The mapper's names for the details the processor reads under the other name
+            cosumableType = consumableLabelCode,
+            errorCode = 2,
+            accessPoint = 3,
+            doorCoverLocation = accessPoint,
+            jamLocation = 4,
+            jamClearAccessLocation = 5,
+            jamClearingLocation = jamClearAccessLocation,
+            trayInfo = 6,
+            inputbin = trayInfo,
+            mediaSize = 7,
+            mediaType = 8,
+            userAction = 9,
+        }
+
+        public enum UiAlertDetailsUserAction
+        {
+            // 0 is what the mapper gives for the device's userAcknowledgment: the user presses OK
+            OK = 0,
+            technician = 1,
+            user = 2,
+        }
+
+        public enum UiDoorCoverLocation
+        {
+            registrationRelease = 1,
+            cassette,
+            MPTray,
+            tray2,
+            genericCover,
+        }
+
+        public enum UiJamLocation
+        {
+            cleaningUnit = 1,
+            fuser,
+            MPTray,
+            registrationToFuser,
+            innerTray1,
+            cassette,
+            trayExit,
+        }
+
+        public enum UiInputBin
+        {
+            innerTray1 = 1,
+            cassette,
+            tray3,
+            MPTray,
+            duplex,
+            outputBin1,
+            outputBin2,
+        }
+
+        public enum UiMediaType
+        {
+            plain = 1,
+            presir,
+            transparency,
+            presePhotographic,
+            ecologisticStress,
+            preglued,
+            prepunched,
+            letterHead,
+            colored,
+            prefPrinted,
+            hardGloss,
+            refusePall,
+            custom1,
+            custom2,
+            custom3,
+            custom4,
+            custom5,
+            custom6,
+            custom7,
+            custom8,
+            custom9,
+            custom10,
+            custom11,
+            preperforated,
+            printed,
+            recycled,
+            rough,
+            userDefined1,
+            tabStock,
+            thick,
+            userDefined2,
+            userDefined3,
+            other,
+        }
+
+        public enum OCVAuthenticationStatus
+        {
+            None,
+        }
+
+        /// <summary>
+        /// 1-39 are the numbers the LEDM status mapper gives the device alert IDs. The processor's
+        /// names for the same alerts are aliases; its other names follow from 40.
+        /// </summary>
+        public enum UiProductStatusAlertID
+        {
+            Unknown = 0,
+            cancelJob = 1,
+            chooseOriginalOrClone = 2,
+            checkCartridgeStatus = 3,
+            contactSupportPrintHeadCommunicationError = 4,
+            contactSupportRecoverableIOError = 5,
+            contactSupportUnrecoverableIOError = 6,
+            deviceError = 7,
+            // The processor's printerError (shown with its error code details) is the device error
+            printerError = deviceError,
+            dontkillJob = 8,
+            pressBoldGoButtonToResume = 9,
+            pressJobCancelButtonToCancel = 10,
+            printer24HourShutdown = 11,
+            printerFirmwareFatalError = 12,
+            printerFirmwareWarning = 13,
+            printerFirmwareWarningOrFatalError = 14,
+            printerInitializing = 15,
+            contactSupportPrintHeadError = 16,
+            contactSupportPrintHeadHardwareError = 17,
+            checkBodyCoverTrayAndCables = 18,
+            checkOrientationOrRegistrationOrDuplex = 19,
+            checkPrintHeadAlignment = 20,
+            notEnoughMemory = 21,
+            // The processor's printerMemory alert
+            printerMemory = notEnoughMemory,
+            paperJam = 22,
+            // The processor's jamInPrinter alert (jam location details)
+            jamInPrinter = paperJam,
+            pressJobCancelButtonToClear = 23,
+            removeInputLoadBottlenecks = 24,
+            reorderSupplies = 25,
+            replaceCartridge = 26,
+            replaceOrReinstallCartridge = 27,
+            reprintPage = 28,
+            reprintRange = 29,
+            reprintPlusOneToEnd = 30,
+            restartJob = 31,
+            ringOrFaxCannotBeSent = 32,
+            scanJamRemovePage = 33,
+            setSendHeaderPromptForDialingPrefix = 34,
+            sendCancelPressed = 35,
+            useSqueezeHandlesToClear = 36,
+            setSendHeaderPromptForLineTypeChoice = 37,
+            scanJobPageRemaining = 38,
+            keyPadUnlocked = 39,
+            openDoorLidCoverOrDuplexer = 40,
+            feeder = 41,
+            reverseOutputFull = 42,
+            trayOpenExtensionLocked = 43,
+            printerError2 = 44,
+            doorOpen = 45,
+            trayEmptyOrOpen = 46,
+            paperPrompt = 47,
+            rotatePaperInTray = 48,
+            unexpectedSizeInTray = 49,
+            manuallyFeed = 50,
+            blackSupply = 51,
+            cyanSupply = 52,
+            magentaSupply = 53,
+            yellowSupply = 54,
+            acirSupply = 55,
+            staplerStapleJam = 56,
+            outOfStaples = 57,
+            otherSuppliesAlert = 58,
+            otherWarning1 = 59,
+            accessoryError3 = 60,
+            staple = 61,
+            saddleStitchStaplerStapleJam = 62,
+            saddleStitchStaplerStapleCutterFail = 63,
+            saddleStitchStaplerOut = 64,
+            saddleStitchSubsystemPositionError = 65,
+            saddleStitchOut = 66,
+            tonerCollectionUnitFull = 67,
+        }
+
+        /// <summary>
+        /// The numbers the LEDM status mapper gives the device status categories (44-72 unused).
+        /// </summary>
+        public enum UiStatusCategory
+        {
+            ready = 1,
+            processing = 2,
+            warmingUp = 3,
+            panelCoverOpen = 4,
+            cartridgeMissing = 5,
+            paperTypeMismatch = 6,
+            paperOut = 7,
+            manualFeed = 8,
+            paperJam = 9,
+            offline = 10,
+            servicing = 11,
+            ioTimeout = 12,
+            clearingJam = 13,
+            cleaningPaperPath = 14,
+            processingColorCalibration = 15,
+            calibrating = 16,
+            cleaning = 17,
+            sleep = 18,
+            cartridgeLow = 19,
+            cartridgeVeryLow = 20,
+            photoOnLineSupplyLow = 21,
+            photoOnLineCartridgeLow = 22,
+            photoOnLineCartridgeVeryLow = 23,
+            managedTrayRequestSourceTray = 24,
+            managedTrayRequestSourceManual = 25,
+            managedTrayRequestDestinationTray = 26,
+            managedTrayRequestTraysFull = 27,
+            managedTrayRequestTrayNotInstalled = 28,
+            managedRequestTrayNoActiveBinsAvailable = 29,
+            paperOutInputTray1 = 30,
+            paperOutInputTray2 = 31,
+            paperOutInputTray3 = 32,
+            paperOutInputTray4OrManual = 33,
+            paperOutInputTray5OrManual = 34,
+            supplyOut = 35,
+            cleaningReady = 36,
+            cleaningDone = 37,
+            offLine = 38,
+            shutdown = 39,
+            warning = 40,
+            deviceError = 41,
+            supplyLow = 42,
+            supplyVeryLow = 43,
+            supplyTypeMissing = 73,
+            clearJam = 74,
+            printCartridgeNotInstalled = 75,
+            emptyingInkSystem1 = 76,
+            inkSystemError = 77,
+            calibratingStart = 78,
+            unsupportedPaperSize = 79,
+            printheadMissing = 80,
+            errorDevice = 81,
+            cardSlotDataError = 82,
+            chainingPresetDataError = 83,
+            binAResetDataError = 84,
+            binBResetDataError = 85,
+            lidOpenError = 86,
+            escanNotPresentError = 87,
+            escanNotReadyError = 88,
+            escanOccupiedError = 89,
+            escanRemovedError = 90,
+            jobManagerIsBusyError = 91,
+            faxUploadQueueError = 92,
+            faxUploadMonoError = 93,
+            faxUploadColorError = 94,
+            faxUploadArchiveError = 95,
+            formFlashConfigNotRead = 96,
+            insufficientFormFlashMemory = 97,
+            faxFormFlashError = 98,
+            tray6FailedPrinting = 99,
+        }
+
+        /// <summary>
+        /// The numbers the LEDM status mapper gives the device media sizes.
+        /// </summary>
+        public enum UiMediaSize
+        {
+            anySize = 1,
+            japaneseDoublePostcard = 2,
+            aPlanet7x47 = 3,
+            aPlanet7x135 = 4,
+            iso216 = 5,
+            isoB5 = 6,
+            jisB6j = 7,
+            b5jis = 8,
+            hagakiPaper = 9,
+            jisB6 = 10,
+            a3 = 11,
+            a4 = 12,
+            a5 = 13,
+            a6 = 14,
+            executive = 15,
+            legal = 16,
+            letter = 17,
+            roll5in = 18,
+            w11x17 = 19,
+            english10x13 = 20,
+            english12x19 = 21,
+            english11x17 = 22,
+            w12x18 = 23,
+            english10x15 = 24,
+            f8x13 = 25,
+            w9xh14 = 26,
+            w9xh14wide = 27,
+            squareFrenchFanfoldGermanStandardFanfold = 28,
+            largePostcard = 29,
+            japanesePostcard = 30,
+            oficio216x340 = 31,
+            padfolio21v59perE = 32,
+        }
+
+        public enum UiContrast
+        {
+        }
+    }
 }
