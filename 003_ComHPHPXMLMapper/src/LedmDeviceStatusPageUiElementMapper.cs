@@ -2,10 +2,8 @@ using System;
 using System.Collections.Specialized;
 using System.Resources;
 using System.Collections;
-using Com.HP.DM.Base;
 using Com.HP.HPXML;
 using Com.HP.HPXML.DD.LEDMObjects;
-using Com.HP.HPXML.Attributes;
 
 namespace Com.HP.HPXML.Mapper
 {

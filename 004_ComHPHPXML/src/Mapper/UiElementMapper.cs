@@ -759,6 +759,7 @@ namespace Com.HP.HPXML.Mapper
             // A cartridge in no special state takes the processor's "note" path (brand and level checks)
             note = NotSet,
             Authenticated = 1,
+            // A cartridge the device authenticated is authorized
             Authorized = Authenticated,
             AuthenticationFailed = 2,
             Genuine = 3,
@@ -771,6 +772,7 @@ namespace Com.HP.HPXML.Mapper
             EncryptionTimeout = 10,
             NotInstalled = 11,
             Used = 12,
+            // StatusAndAlertsProcessor's spelling
             used = Used,
             missing = 13,
             badData = 14,
@@ -787,6 +789,7 @@ namespace Com.HP.HPXML.Mapper
             High = Ok,
             Medium = Ok,
             Low = 2,
+            // StatusAndAlertsProcessor's spelling
             low = Low,
             VeryLow = 3,
             UnsupportedVeryLow = 4,
@@ -806,6 +809,7 @@ namespace Com.HP.HPXML.Mapper
             HP = Original,
             Compatible = 2,
             NotFromHp = 3,
+            // The processors' name for another brand
             Non_HP = NotFromHp,
         }
 
@@ -841,15 +845,18 @@ namespace Com.HP.HPXML.Mapper
         public enum UiAlertDetailsCategory
         {
             consumableLabelCode = 1,
-            // The mapper's names for the details the processor reads under the other name
+            // The mapper's name for the marker colour detail
             cosumableType = consumableLabelCode,
             errorCode = 2,
             accessPoint = 3,
+            // The mapper's name for the door or cover detail
             doorCoverLocation = accessPoint,
             jamLocation = 4,
             jamClearAccessLocation = 5,
+            // The mapper's name for the jam clearing detail
             jamClearingLocation = jamClearAccessLocation,
             trayInfo = 6,
+            // The mapper's name for the tray detail
             inputbin = trayInfo,
             mediaSize = 7,
             mediaType = 8,
@@ -939,7 +946,10 @@ namespace Com.HP.HPXML.Mapper
 
         /// <summary>
         /// 1-39 are the numbers the LEDM status mapper gives the device alert IDs. The processor's
-        /// names for the same alerts are aliases; its other names follow from 40.
+        /// names for the same alerts are aliases; its other names follow from 40. ToString() of the
+        /// aliased values (tested under Mono) gives printerError and printerMemory, as the keys
+        /// "res_alertID_" + name need, and paperJam, the status name it is compared with; moving
+        /// members can change that.
         /// </summary>
         public enum UiProductStatusAlertID
         {

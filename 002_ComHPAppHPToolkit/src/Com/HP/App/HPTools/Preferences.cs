@@ -4,6 +4,7 @@ namespace Com.HP.App.HPTools
 	#region System Namespace Declaration
 	using System;
 	using System.Configuration;
+	using System.IO;
 	#endregion
 
 	/// <summary>
@@ -13,14 +14,20 @@ namespace Com.HP.App.HPTools
 	{
 		/// <summary>
 		/// Returns the setting's text, or null when it is not set. RootDirectory defaults to the
-		/// program's folder.
+		/// program's folder, and a relative folder setting (a key ending in Directory) is taken
+		/// under the program's folder.
 		/// </summary>
 		public static object GetValue(string key)
 		{
 			string value = ConfigurationManager.AppSettings[key];
+			string programFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
 			if (value == null && key == "RootDirectory")
 			{
-				value = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+				value = programFolder;
+			}
+			else if (value != null && key.EndsWith("Directory") && !Path.IsPathRooted(value))
+			{
+				value = Path.Combine(programFolder, value);
 			}
 			return value;
 		}
