@@ -17,15 +17,20 @@ namespace Tests
 	{
 		public const string Guid = "sample-printer";
 		public const string PollingUrl = "/DevMgmt/ProductStatusDyn.xml";
-		public readonly int Port = FreePort();
+		public readonly int Port;
 		public readonly string DataDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 		public PrinterServer Printer;
 		public readonly ServiceCommunicator Service = new ServiceCommunicator(200);
 		public readonly ClientDevice Device;
 		public readonly LedmXmlObjectManager Manager;
 
-		public PrinterFixture()
+		public PrinterFixture() : this(FreePort())
 		{
+		}
+
+		public PrinterFixture(int port)
+		{
+			Port = port;
 			string source = Path.Combine(RepositoryRoot(), "stubs", "Printer", "data");
 			foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
 			{

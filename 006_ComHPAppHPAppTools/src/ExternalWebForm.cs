@@ -70,7 +70,12 @@ namespace Com.HP.App.HPAppTools
 
 		public new void Show()
 		{
-			if( _useStandardBrowser )
+			if( _useStandardBrowser && System.IO.Path.DirectorySeparatorChar == '/' )
+			{
+				// Mono cannot open a file or URL by itself: xdg-open hands it to the user's browser.
+				Process.Start( "xdg-open", "\"" + _targetURL.Replace( '\\', '/' ) + "\"" );
+			}
+			else if( _useStandardBrowser )
 			{
 				Process.Start( _targetURL );
 			}

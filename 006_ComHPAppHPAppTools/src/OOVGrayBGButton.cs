@@ -3,10 +3,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using Com.HP.App.HPToolkit.Launch;
 using Com.HP.App.HPToolkit.HPDevice;
-using Com.HP.App.HPToolkit.Actions;
-using Com.HP.App.HPToolkit.HPDevice.Controller;
 using System.Resources;
 
 namespace Com.HP.App.HPAppTools

@@ -27,10 +27,10 @@ namespace Com.HP.App.HPAppTools
 		private PictureBox picStatusSymbol;
 		private System.Windows.Forms.TableLayoutPanel pnlMessage;
 		private Panel pnlOkButton;
-        private OOVButton btnOk;
+        private OOVGrayBGButton btnOk;
         private Panel pnlOkCancel;
-        private OOVButton btnOkCancelOk;
-        private OOVButton btnOkCancelCancel;
+        private OOVGrayBGButton btnOkCancelOk;
+        private OOVGrayBGButton btnOkCancelCancel;
         private System.ComponentModel.IContainer components;
         #endregion
 		
@@ -351,10 +351,10 @@ namespace Com.HP.App.HPAppTools
         	this.pnlMessage = new System.Windows.Forms.TableLayoutPanel();
         	this.pnlLower = new System.Windows.Forms.Panel();
         	this.pnlOkCancel = new System.Windows.Forms.Panel();
-        	this.btnOkCancelCancel = new Com.HP.App.HPAppTools.OOVButton();
-        	this.btnOkCancelOk = new Com.HP.App.HPAppTools.OOVButton();
+        	this.btnOkCancelCancel = new Com.HP.App.HPAppTools.OOVGrayBGButton();
+        	this.btnOkCancelOk = new Com.HP.App.HPAppTools.OOVGrayBGButton();
         	this.pnlOkButton = new System.Windows.Forms.Panel();
-        	this.btnOk = new Com.HP.App.HPAppTools.OOVButton();
+        	this.btnOk = new Com.HP.App.HPAppTools.OOVGrayBGButton();
         	this.picStatusSymbol = new System.Windows.Forms.PictureBox();
         	this.lblMessage = new System.Windows.Forms.Label();
         	this.mainPanel.SuspendLayout();

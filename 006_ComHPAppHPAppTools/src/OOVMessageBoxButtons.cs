@@ -17,5 +17,10 @@ namespace Com.HP.App.HPAppTools
         /// The message box shows Yes and No buttons.
         /// </summary> 
         YesNo,
+        /// <summary>
+        /// The spellings Ok and OkCancel are also written OK and OKCancel.
+        /// </summary>
+        OK = Ok,
+        OKCancel = OkCancel,
     }
 }

@@ -37,6 +37,12 @@ namespace Com.HP.App.HPAppTools
         /// <summary>
         /// The message box contains a symbol consisting of a lowercase letter i in a circle. 
         /// </summary>
-        Information
+        Information,
+
+        /// <summary>
+        /// Other names of Warning.
+        /// </summary>
+        Exclamation = Warning,
+        WARNING = Warning
     }
 }

@@ -4,13 +4,12 @@ using System.Collections;
 using System.Text;
 using Com.HP.HPXML;
 using Com.HP.App.HPToolkit;
-using Com.HP.App.HPToolkit.PortChannel;
 using Com.HP.App.HPToolkit.HPDevice;
 using Com.HP.HPXML.Mapper;
 using Com.HP.App.HPTools;
 using Com.HP.App.HPTools.HPDebug;
 using Com.HP.App.AppConstants;
-using Com.HP.HPXML.Mapper.UiElementMapper;
+using static Com.HP.HPXML.Mapper.UiElementMapper;
 
 namespace Com.HP.App.HPAppTools
 {

@@ -1,6 +1,5 @@
 using Com.HP.App.HPTools.HPDebug;
 using Com.HP.App.HPToolkit;
-using Com.HP.App.HPToolkit.Actions;
 using Com.HP.App.HPToolkit.HPDevice;
 using Com.HP.HPXML.Mapper;
 using System;

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using Com.HP.App.HPTools;
-using Com.HP.App.DM.Core.Objects;
 
 namespace Com.HP.App.HPAppTools 
 {
