@@ -138,10 +138,10 @@ namespace BeldaFen
                         OOVMessageBoxButtons okCancel = OOVMessageBoxButtons.OKCancel;
                         string okToClearEmptyPasswordStr = _resourceMgr.GetString("res_ok_to_clear_pw");
                         DialogResult zeroLengthPwResult = OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), okToClearEmptyPasswordStr, okCancel, OOVMessageBoxImageType.Exclamation);
-                        if (zeroLengthPwResult == DialogResult.No)
+                        if (zeroLengthPwResult == DialogResult.Cancel)
                         {
-                            ResetFlags();
                             RefreshSettings();
+                            ResetFlags();
                             return;
                         }
                     }
@@ -315,7 +315,7 @@ namespace BeldaFen
             if (btnApply.Enabled)
             {
                 DialogResult result = OOVMessageBox.Show(_resourceMgr.GetString("res_HP_ToolboxFX"), _resourceMgr.GetString("res_page_changes_not_saved"), OOVMessageBoxButtons.OKCancel, OOVMessageBoxImageType.Question);
-                if (result == DialogResult.No)
+                if (result == DialogResult.Cancel)
                 {
                     return false;
                 }
@@ -345,7 +345,7 @@ namespace BeldaFen
         private Label lblConfirmPass;
         private Label lblPassword;
         private Label lblPasswordDesc;
-        private OOVButton btnApply;
+        private OOVGrayBGButton btnApply;
         private TableLayoutPanel tblPanel;
 
         protected override void Dispose(bool disposing)
@@ -367,7 +367,7 @@ namespace BeldaFen
             this.txtBoxPassword = new TextBox();
             this.lblPassword = new Label();
             this.lblPasswordDesc = new Label();
-            this.btnApply = new OOVButton();
+            this.btnApply = new OOVGrayBGButton();
             this.printDialog = new PrintDialog();
             this.printForm = new PrintForm(this.components);
             this.tblPanel.SuspendLayout();
