@@ -77,7 +77,7 @@ namespace Tests
 					Thread.Sleep(100);
 				}
 				form.ShowPage((PageType)form.PageList.Items[0].Tag);
-				Assert.Contains("Sample Printer 2000", messages);
+				Assert.Contains("The printer Sample Printer 2000 cannot be reached.", messages);
 				printer.Printer = new Printer.PrinterServer(printer.Port, printer.DataDir);
 				printer.Printer.Start();
 			}
