@@ -155,7 +155,11 @@ namespace Tests
 			PasswordControl page = Show(new PasswordControl(printer.Device));
 			Assert.Equal('*', Find<TextBox>(page, "txtBoxPassword").PasswordChar);
 			Assert.Equal('*', Find<TextBox>(page, "txtBoxPasswordConfirm").PasswordChar);
+			// Apply's native window follows Enabled only through the base handler, which raises EnabledChanged.
+			int enabledChanges = 0;
+			Find<Button>(page, "btnApply").EnabledChanged += delegate { enabledChanges++; };
 			Apply(page, "secret", "secret");
+			Assert.Equal(2, enabledChanges);
 			Assert.Empty(shown);
 			Assert.Equal("secret", printer.Manager.Password);
 			Assert.False(DeviceAccepts(null));

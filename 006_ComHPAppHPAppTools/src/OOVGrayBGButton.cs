@@ -121,12 +121,13 @@ namespace Com.HP.App.HPAppTools
 
         /// <summary>
         /// Toggling rather than reading Enabled means each Enabled change must raise exactly one
-        /// event, or the drawn state inverts. The base handler is not called.
+        /// event, or the drawn state inverts. The base handler enables or disables the native window.
         /// </summary>
         protected override void OnEnabledChanged(EventArgs e)
         {
             _isDisabled = !_isDisabled;
             this.Invalidate();
+            base.OnEnabledChanged(e);
         }
         /// <summary>
         /// The cursor is set on entry so it shows "No" over a disabled button and a hand otherwise.
