@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -32,6 +33,7 @@ namespace Tests
 		readonly Timer timer = new Timer();
 		readonly List<string> boxes = new List<string>();
 		readonly List<OOVMessageBoxImageType> images = new List<OOVMessageBoxImageType>();
+		readonly List<string> buttonsOutside = new List<string>();
 		bool cancel;
 
 		public AppToolsTests()
@@ -59,6 +61,7 @@ namespace Tests
 				string buttons = String.Join(",", Controls(box).OfType<OOVGrayBGButton>().Select(b => b.Text).OrderBy(t => t));
 				boxes.Add(box.Text + "|" + box.lblMessage.Text + "|" + (picture ? "picture" : "none") + "|" + buttons);
 				images.Add(box._selectedImg);
+				buttonsOutside.AddRange(Controls(box).OfType<OOVGrayBGButton>().Where(button => button.Visible && !button.Parent.ClientRectangle.Contains(button.Bounds)).Select(button => button.Text));
 				((Button)(cancel ? box.CancelButton : box.AcceptButton)).PerformClick();
 			}
 		}
@@ -340,6 +343,26 @@ namespace Tests
 				"T|Sure?|picture|Cancel,OK", "T|Keep?|picture|No,Yes" }, boxes);
 			Assert.Equal(new[] { OOVMessageBoxImageType.Information, OOVMessageBoxImageType.Warning, OOVMessageBoxImageType.Question,
 				OOVMessageBoxImageType.None, OOVMessageBoxImageType.NotAllowed, OOVMessageBoxImageType.Warning }, images.ToArray());
+		}
+
+		[Fact]
+		public void OOVMessageBoxKeepsOkAndCancelInsideTheirPanelInEitherDirection()
+		{
+			CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				foreach (string name in new[] { "en-US", "he-IL" })
+				{
+					System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+					OOVMessageBox.Show("T", "Sure?", OOVMessageBoxButtons.OkCancel);
+				}
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+			Assert.Equal(2, boxes.Count);
+			Assert.Empty(buttonsOutside);
 		}
 
 		[Fact]

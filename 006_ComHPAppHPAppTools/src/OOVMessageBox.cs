@@ -436,7 +436,7 @@ namespace Com.HP.App.HPAppTools
         	this.btnOkCancelCancel.Font = new System.Drawing.Font("Arial Unicode MS", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         	this.btnOkCancelCancel.ForeColor = System.Drawing.Color.White;
         	this.btnOkCancelCancel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-        	this.btnOkCancelCancel.Location = new System.Drawing.Point(424, 0);
+        	this.btnOkCancelCancel.Location = new System.Drawing.Point(204, 0);
         	this.btnOkCancelCancel.Name = "btnOkCancelCancel";
         	this.btnOkCancelCancel.Size = new System.Drawing.Size(86, 21);
         	this.btnOkCancelCancel.TabIndex = 9;
@@ -454,7 +454,7 @@ namespace Com.HP.App.HPAppTools
         	this.btnOkCancelOk.Font = new System.Drawing.Font("Arial Unicode MS", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         	this.btnOkCancelOk.ForeColor = System.Drawing.Color.White;
         	this.btnOkCancelOk.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-        	this.btnOkCancelOk.Location = new System.Drawing.Point(267, 0);
+        	this.btnOkCancelOk.Location = new System.Drawing.Point(110, 0);
         	this.btnOkCancelOk.Name = "btnOkCancelOk";
         	this.btnOkCancelOk.Size = new System.Drawing.Size(88, 21);
         	this.btnOkCancelOk.TabIndex = 8;
