@@ -115,15 +115,19 @@ namespace Printer
 						response.StatusCode = 404;
 						return;
 					}
-					byte[] data = File.ReadAllBytes(file);
+					MemoryStream data = new MemoryStream();
+					using (FileStream stream = Open(file, FileMode.Open, FileAccess.Read))
+					{
+						stream.CopyTo(data);
+					}
 					response.ContentType = "text/xml";
 					response.ContentLength64 = data.Length;
-					response.OutputStream.Write(data, 0, data.Length);
+					response.OutputStream.Write(data.GetBuffer(), 0, (int)data.Length);
 					break;
 				case "PUT":
 				case "POST":
 					Directory.CreateDirectory(Path.GetDirectoryName(file));
-					using (FileStream stream = File.Create(file))
+					using (FileStream stream = Open(file, FileMode.Create, FileAccess.Write))
 					{
 						request.InputStream.CopyTo(stream);
 					}
@@ -153,9 +157,21 @@ namespace Printer
 				return "";
 			}
 			XmlDocument doc = new XmlDocument();
-			doc.Load(file);
+			using (FileStream stream = Open(file, FileMode.Open, FileAccess.Read))
+			{
+				doc.Load(stream);
+			}
 			XmlNodeList nodes = doc.GetElementsByTagName("AdminPassword", "*");
 			return nodes.Count > 0 ? nodes[0].InnerText : "";
+		}
+
+		/// <summary>
+		/// Opens a data file so that the server and whoever edits the data folder meanwhile (the
+		/// tests) do not refuse each other with a sharing violation.
+		/// </summary>
+		private static FileStream Open(string file, FileMode mode, FileAccess access)
+		{
+			return new FileStream(file, mode, access, FileShare.ReadWrite | FileShare.Delete);
 		}
 
 		/// <summary>
