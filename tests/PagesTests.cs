@@ -11,6 +11,7 @@ using Com.HP.App.AppConstants;
 using Com.HP.App.HPAppTools;
 using Com.HP.App.HPToolkit;
 using Com.HP.App.HPTools;
+using Com.HP.FrameworkUI;
 using Com.HP.HPXML.DD.LEDMObjects;
 using TMGDevelopment.Windows.Forms;
 using Xunit;
@@ -227,6 +228,26 @@ namespace Tests
 			answers.Enqueue(Answer(DialogResult.OK));
 			Assert.True(page.SwitchToNextPage());
 			Assert.Equal(new[] { Text("res_page_changes_not_saved"), Text("res_page_changes_not_saved") }, shown);
+
+			// In the main window, Cancel keeps the page and its row selected, and asks once.
+			using (MainForm form = new MainForm(printer.Device))
+			{
+				form.Show();
+				form.PageList.Items[1].Selected = true;
+				page = (PasswordControl)form.CurrentPage;
+				Find<TextBox>(page, "txtBoxPassword").Text = "a";
+				Find<TextBox>(page, "txtBoxPasswordConfirm").Text = "a";
+				answers.Enqueue(Answer(DialogResult.Cancel));
+				form.PageList.Items[0].Selected = true;
+				Assert.True(form.PageList.Items[1].Selected && !form.PageList.Items[0].Selected);
+				Assert.Same(page, form.CurrentPage);
+				Assert.Equal("a", Find<TextBox>(page, "txtBoxPassword").Text);
+				Assert.Equal(3, shown.Count);
+				answers.Enqueue(Answer(DialogResult.OK));
+				form.PageList.Items[0].Selected = true;
+				Assert.IsType<ErrorLogControl>(form.CurrentPage);
+				Assert.Equal(4, shown.Count);
+			}
 		}
 
 		[Fact]

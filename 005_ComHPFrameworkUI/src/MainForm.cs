@@ -25,6 +25,7 @@ namespace Com.HP.FrameworkUI
         private RTLListView _pageList;
         private Panel _pagePanel;
         private Control _currentPage;
+        private PageType _currentPageType;
         #endregion
 
         public MainForm(ClientDevice device)
@@ -57,13 +58,22 @@ namespace Com.HP.FrameworkUI
 
         /// <summary>
         /// Asks the current page whether it may be left, then builds the page from its content
-        /// type with the device and shows the error the device gave it, if any.
+        /// type with the device and shows the error the device gave it, if any. When the current
+        /// page stays, its row is selected again; the page already shown is not built again.
         /// </summary>
         public void ShowPage(PageType page)
         {
+            if (page == _currentPageType)
+            {
+                return;
+            }
             IPageSwitch pageSwitch = _currentPage as IPageSwitch;
             if (pageSwitch != null && !pageSwitch.SwitchToNextPage())
             {
+                foreach (ListViewItem item in _pageList.Items)
+                {
+                    item.Selected = item.Tag == _currentPageType;
+                }
                 return;
             }
             Type pageClass = Assembly.Load(page.Content.assembly).GetType(page.Content.Value);
@@ -76,6 +86,7 @@ namespace Com.HP.FrameworkUI
             }
             _pagePanel.Controls.Add(newPage);
             _currentPage = newPage;
+            _currentPageType = page;
             EnableToolBar();
 
             IDeviceError deviceError = newPage as IDeviceError;
