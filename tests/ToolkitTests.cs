@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Com.HP.App.HPToolkit;
 using Com.HP.App.HPToolkit.HPDevice;
 using Com.HP.HPXML;
@@ -20,10 +21,16 @@ namespace Tests
 			File.WriteAllText(Path.Combine(basePath, "A", "DriverList.xml"),
 				"<DriverList><Model name=\"ModelA\" inherits=\"Base\"><Driver>Driver A1</Driver><Driver>Driver A2</Driver></Model></DriverList>");
 			File.WriteAllText(Path.Combine(basePath, "B", "DriverList.xml"),
-				"<DriverList><Model name=\"ModelB\"><Driver>Driver B</Driver></Model></DriverList>");
+				"<DriverList><Model name=\"ModelB\"><Driver>Driver B</Driver></Model><Model name=\"ModelC\" inherits=\"ModelB\" /></DriverList>");
 
-			ModelFinder finder = new ModelFinder();
+			// A finder that went through serialization still records parents.
+			BinaryFormatter formatter = new BinaryFormatter();
+			MemoryStream stream = new MemoryStream();
+			formatter.Serialize(stream, new ModelFinder());
+			stream.Position = 0;
+			ModelFinder finder = (ModelFinder)formatter.Deserialize(stream);
 			Assert.Equal(2, finder.LoadModels(basePath));
+			Assert.Equal("ModelB", finder.Parents["ModelC"]);
 			Assert.Equal("ModelA", finder["Driver A2"].name);
 			Assert.Equal("ModelB", finder["Driver B"].name);
 			Assert.Null(finder["Unknown"]);

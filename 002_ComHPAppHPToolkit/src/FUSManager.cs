@@ -140,7 +140,7 @@ namespace Com.HP.App.HPToolkit
 		}
 
 		/// <summary>
-		/// Idempotent; only the first call clears the list. The event handlers are left attached.
+		/// Idempotent; only the first call clears the list and detaches the event handlers.
 		/// </summary>
 		public void ShutDown()
 		{
@@ -148,6 +148,7 @@ namespace Com.HP.App.HPToolkit
 			{
 				_disposed=true;
 				_registrarList = null;
+				DevicePolling = null;
 			}
 		}
 

@@ -58,6 +58,7 @@ namespace Com.HP.App.HPToolkit.HPDevice
 			StreamingContext context ) : base( info,
 			context )
 		{
+			this._inheritedModels = (NameValueCollection) info.GetValue( "inheritedModels", typeof(NameValueCollection) );
 		}
 		#endregion
 
@@ -77,6 +78,7 @@ namespace Com.HP.App.HPToolkit.HPDevice
 			StreamingContext context )
 		{
 			base.GetObjectData( info, context );
+			info.AddValue( "inheritedModels", this._inheritedModels );
 		}
 		#endregion
 		
@@ -152,7 +154,10 @@ namespace Com.HP.App.HPToolkit.HPDevice
 		{
 			DriverListModel[] driverListModels = driverList.Model;
 
-			// A file with no Model elements leaves Model null, and this loop throws.
+			// A file with no Model elements leaves Model null, and adds nothing.
+			if (driverListModels == null)
+				return;
+
 			foreach (DriverListModel model in driverListModels)
 			{
 				string temp= model.inherits;
@@ -164,7 +169,10 @@ namespace Com.HP.App.HPToolkit.HPDevice
 
 				string[] driverModels = model.Driver;
 
-				// A Model with no Driver elements leaves Driver null, and this loop throws.
+				// A Model with no Driver elements leaves Driver null, and maps no driver.
+				if (driverModels == null)
+					continue;
+
 				foreach (string driverModel in driverModels)
 				{
 					BaseSet(driverModel, model);

@@ -153,8 +153,8 @@ namespace Com.HP.HPXML
 				while(node != null)
 				{
 					// An "id" child adds its text to the path and is consumed together with the
-					// sibling that follows it, so <x><id>2</id><v>7</v></x> gives "x.2.v"; the
-					// sibling after that is skipped by the second NextSibling.
+					// sibling that follows it, so <x><id>2</id><v>7</v></x> gives "x.2.v"; an
+					// "id" that is the last child ends the loop.
 					if(node.Name == "id")
 					{
 						XmlNode	valueNode	= node.FirstChild;
@@ -162,7 +162,8 @@ namespace Com.HP.HPXML
 						StringBuilder tempBuf	= new StringBuilder(xmlBuf.ToString());
 						node					= node.NextSibling;
 						ParseDeviceXML(node, tempBuf);
-						node					= node.NextSibling;
+						if(node != null)
+							node				= node.NextSibling;
 					}
 					else
 					{
