@@ -50,7 +50,7 @@ namespace Tests
 			AlertTableData.UiAlertsDetails door = Details(table, UiProductStatusAlertID.checkBodyCoverTrayAndCables).Single();
 			Assert.Equal(UiAlertDetailsCategory.accessPoint, door._alertDetailsCategory);
 			Assert.Equal(UiDoorCoverLocation.genericCover, door._alertDetailsData);
-			Assert.Equal(new object[] { ProductStatus.AlertDetailsJamLocation.tray2, "frontDoor", ProductStatus.AlertDetailsUserAction.user },
+			Assert.Equal(new object[] { UiJamLocation.cassette, "frontDoor", UiAlertDetailsUserAction.user },
 				Details(table, UiProductStatusAlertID.paperJam).Select(d => d._alertDetailsData));
 			AlertTableData.UiAlertsDetails[] bin = Details(table, UiProductStatusAlertID.pressBoldGoButtonToResume);
 			Assert.Equal(new[] { UiAlertDetailsCategory.trayInfo, UiAlertDetailsCategory.mediaSize, UiAlertDetailsCategory.mediaType, UiAlertDetailsCategory.userAction },
@@ -70,9 +70,11 @@ namespace Tests
 			Assert.Equal(UiAlertSeverity.fatal, table[1].alertSeverity);
 
 			File.WriteAllText(printer.DevMgmtFile("ProductStatusDyn.xml"), "<ProductStatusDyn />");
+			File.Delete(printer.DevMgmtFile("ProductConfigCap.xml"));
 			DeviceStatusPageElementMapper status = Mapper<DeviceStatusPageElementMapper>("LedmDeviceStatusPageUiElementMapper");
 			Assert.Null(status.AlertTable);
 			Assert.Empty(status.StatusMessages);
+			Assert.False(status.ColorSupported || status.FaxSupported);
 		}
 
 		[Fact]

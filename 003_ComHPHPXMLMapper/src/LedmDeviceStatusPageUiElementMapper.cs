@@ -58,14 +58,13 @@ namespace Com.HP.HPXML.Mapper
     }
 
     /// <summary>
-    /// Reads the configuration capability object directly, with no null check, unlike
-    /// StatusMessages and AlertTable.
+    /// False when the device gave no configuration capability object.
     /// </summary>
     public bool ColorSupported
     {
       get
       {
-        return _productConfigCap.ColorPrintingSupported;
+        return _productConfigCap != null && _productConfigCap.ColorPrintingSupported;
       }
     }
 
@@ -73,7 +72,7 @@ namespace Com.HP.HPXML.Mapper
     {
       get
       {
-        return _productConfigCap.FaxSupported;
+        return _productConfigCap != null && _productConfigCap.FaxSupported;
       }
     }
 
@@ -573,9 +572,9 @@ namespace Com.HP.HPXML.Mapper
         numOfEntries++;
         jamLocationEntry = new AlertTableData.UiAlertsDetails();
         jamLocationEntry._alertDetailsCategory = UiElementMapper.UiAlertDetailsCategory.jamLocation;
-        // The device's jam location value is stored as it is, not passed through getJamLocation.
-        // The same holds for the clearing location and the user action below.
-        jamLocationEntry._alertDetailsData = alertEntry.AlertDetails.AlertDetailsJamLocation;
+        // The jam location and the user action below are mapped to their UI values; the
+        // clearing location has no UI value and is stored as the device gives it.
+        jamLocationEntry._alertDetailsData = getJamLocation(alertEntry.AlertDetails.AlertDetailsJamLocation);
       }
 
       if (alertEntry.AlertDetails.AlertDetailsJamClearAccessLocationSpecified)
@@ -591,7 +590,7 @@ namespace Com.HP.HPXML.Mapper
         numOfEntries++;
         userAcctionEntry = new AlertTableData.UiAlertsDetails();
         userAcctionEntry._alertDetailsCategory = UiElementMapper.UiAlertDetailsCategory.userAction;
-        userAcctionEntry._alertDetailsData = alertEntry.AlertDetails.AlertDetailsUserAction;
+        userAcctionEntry._alertDetailsData = getUserAction(alertEntry.AlertDetails.AlertDetailsUserAction);
       }
 
       // Entry counts and fill steps must stay matched. Adding a field to one pass and not the
@@ -673,8 +672,6 @@ namespace Com.HP.HPXML.Mapper
       {
         AlertTableData.UiAlertsDetails uiAlert = new AlertTableData.UiAlertsDetails();
         uiAlert._alertDetailsCategory = UiElementMapper.UiAlertDetailsCategory.userAction;
-        // Here the user action is mapped through getUserAction. In getJamAlerts and
-        // getUserActionAlertDetails the raw device value is stored instead.
         uiAlert._alertDetailsData = getUserAction(alertEntry.AlertDetails.AlertDetailsUserAction);
         uiAlerts[count] = uiAlert;
         count++;
@@ -690,11 +687,11 @@ namespace Com.HP.HPXML.Mapper
     /// <returns></returns>
     private AlertTableData.UiAlertsDetails[] getUserActionAlertDetails(ProductStatus.Alert alertEntry)
     {
-      // Always exactly one detail, holding the raw device user action value.
+      // Always exactly one detail, holding the user action mapped to its UI value.
       AlertTableData.UiAlertsDetails[] uiAlerts = new AlertTableData.UiAlertsDetails[1];
       AlertTableData.UiAlertsDetails uiAlert = new AlertTableData.UiAlertsDetails();
       uiAlert._alertDetailsCategory = UiElementMapper.UiAlertDetailsCategory.userAction;
-      uiAlert._alertDetailsData = alertEntry.AlertDetails.AlertDetailsUserAction;
+      uiAlert._alertDetailsData = getUserAction(alertEntry.AlertDetails.AlertDetailsUserAction);
       uiAlerts[0] = uiAlert;
       return (uiAlerts);
     }

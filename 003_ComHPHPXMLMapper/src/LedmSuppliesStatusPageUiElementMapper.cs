@@ -389,9 +389,8 @@ namespace Com.HP.HPXML.Mapper
 				suppliesStatusData.percentRemaining = (int)consumableInfo.ConsumablePercentageLevelRemaining;
 			}
 			suppliesStatusData.serialNumber = consumableInfo.SerialNumber;
-			if (consumableInfo.Installation != null)
+			if (consumableInfo.Installation != null && consumableInfo.Installation.DateSpecified)
 			{
-				// The explicit cast throws if Installation exists but its Date holds no value.
 				suppliesStatusData.installDate = (DateTime)consumableInfo.Installation.Date;
 			}
 			if (consumableInfo.ConsumableLastUsedDateSpecified)

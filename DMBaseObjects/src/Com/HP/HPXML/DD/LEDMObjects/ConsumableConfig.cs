@@ -150,6 +150,9 @@ namespace Com.HP.HPXML.DD.LEDMObjects
 		{
 			[XmlElement(DataType = "date")]
 			public DateTime Date { get; set; }
+
+			[XmlIgnore]
+			public bool DateSpecified { get; set; }
 		}
 
 		public class ConsumableStateAvailableActions
