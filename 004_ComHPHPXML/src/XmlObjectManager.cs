@@ -430,8 +430,6 @@ namespace Com.HP.HPXML
 				{
 					_currentRequest = requestUrl;
 					_currentResponse = null;
-					// Device-not-found leaves the code null here, unlike GetTreeData, which
-					// records it. Only _deviceConnected and the event report the loss.
 					_currentResponseCode = null;	// default to null until we know differently
 					switch (response.ResponseCode)
 					{
@@ -447,6 +445,7 @@ namespace Com.HP.HPXML
 							_locationHeader = "NOT SURE IF SERVICE WILL RETURN A LOCATION";
 							break;
 						case HPServiceCommunicator.DeviceResponse.ResponseCodeEnum.HPSC_HTTP_DEVICE_NOT_FOUND:
+							_currentResponseCode = ((int)response.ResponseCode).ToString();
 							_deviceConnected = false;
 							if (DeviceDisconnected != null)
 							{
@@ -678,7 +677,7 @@ namespace Com.HP.HPXML
 					while (e.InnerException != null)
 					{
 						str.Append("\r\n").Append(e.InnerException.Message);
-						e = this.GetInnerException(e.InnerException);
+						e = this.GetInnerException(e);
 						if (e == null)
 							break;
 					}
@@ -734,7 +733,7 @@ namespace Com.HP.HPXML
                 while (e.InnerException != null)
                 {
                     str.Append("\r\n").Append(e.InnerException.Message);
-                    e = GetInnerException(e.InnerException);
+                    e = GetInnerException(e);
                     if (e == null)
                         break;
                 }
@@ -791,7 +790,7 @@ namespace Com.HP.HPXML
                 while (e.InnerException != null)
                 {
                     str.Append("\r\n").Append(e.InnerException.Message);
-                    e = GetInnerException(e.InnerException);
+                    e = GetInnerException(e);
                     if (e == null)
                         break;
                 }
@@ -844,7 +843,7 @@ namespace Com.HP.HPXML
                 while (e.InnerException != null)
                 {
                     str.Append("\r\n").Append(e.InnerException.Message);
-                    e = GetInnerException(e.InnerException);
+                    e = GetInnerException(e);
                     if (e == null)
                         break;
                 }
