@@ -92,11 +92,7 @@ namespace Tests
 			new SuppliesOrderingWebForm(device, null).Show();
 			Assert.Equal("pw", ((XmlObjectManager)device["XmlObjectManager"]).Password);
 
-			for (int i = 0; i < 100 && !File.Exists(Path.Combine(opened, "url")); i++)
-			{
-				Thread.Sleep(50);
-			}
-			string page = File.ReadAllText(Path.Combine(opened, "url")).Trim();
+			string page = OpenedPage();
 			string html = File.ReadAllText(page);
 			Assert.Contains("<title>Order Supplies</title>", html);
 			Assert.Contains("dir=\"ltr\"", html);
@@ -105,6 +101,27 @@ namespace Tests
 			Assert.Contains("GloballyUniqueDeviceModelID", html);
 			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(page), "PrivacyPage.css")));
 			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(page), "PrivacyPage_ltr.png")));
+
+			// A view without a SuppliesOrdering page opens the page too.
+			string configuration = Path.Combine((string)Preferences.GetValue("DefaultsDirectory"), "UIConfiguration", "No Supplies.xml");
+			File.WriteAllText(configuration, "<UIConfiguration />");
+			((ViewProcessor)device["ViewProcessor"]).InitializeView("No Supplies");
+			File.Delete(configuration);
+			File.Delete(Path.Combine(opened, "url"));
+			new SuppliesOrderingWebForm(device, null).Show();
+			Assert.Equal(page, OpenedPage());
+		}
+
+		/// <summary>
+		/// The page the browser was asked to open.
+		/// </summary>
+		string OpenedPage()
+		{
+			for (int i = 0; i < 100 && !File.Exists(Path.Combine(opened, "url")); i++)
+			{
+				Thread.Sleep(50);
+			}
+			return File.ReadAllText(Path.Combine(opened, "url")).Trim();
 		}
 
 		[Fact]

@@ -282,7 +282,7 @@ namespace Com.HP.FrameworkUI
 
             if (!Directory.Exists(outputDirectoryName.ToString()))
             {
-                outputDirectoryName.Append("\\").Append(gAppName).Append("\\").Append("Settings");
+                outputDirectoryName.Append("\\").Append(gAppName).Append("\\").Append("HTML");
                 Com.HP.App.HPTools.OSUtils.SetEveryoneFullAccessDirectorySecurity(outputDirectoryName.ToString());
             }
             else
@@ -612,7 +612,7 @@ namespace Com.HP.FrameworkUI
                 PageType page = vp.GetPage("SuppliesOrdering");
 
                 //Show the privacy page, etc, etc, etc
-                if (page.PasswordPage != null)
+                if (page != null && page.PasswordPage != null)
                 {
                     if (CheckPassword(_currentDevice, page))
                     {
