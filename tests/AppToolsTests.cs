@@ -254,19 +254,30 @@ namespace Tests
 			Assert.Equal(new[] { "127", "0", "0", "1" }, AppUtilities.ParseIPAddress("127.0.0.1"));
 			Assert.Null(AppUtilities.ParseIPAddress("127.0.0.256"));
 			Assert.Null(AppUtilities.ParseIPAddress("127.0.1"));
+			Assert.Null(AppUtilities.ParseIPAddress("127.0.a.1"));
 			Assert.Equal(new DateTime(2024, 3, 1, 13, 5, 9), AppUtilities.GetTimeDate("20240301130509"));
 			Assert.Equal(new DateTime(2024, 3, 1, 13, 5, 9), AppUtilities.GetTimeDate("20240301130509+01"));
 
 			string file = Path.GetTempFileName();
-			File.WriteAllLines(file, new[] { "# comment", "a=1", "b=two words" });
+			File.WriteAllLines(file, new[] { "# comment", "", "a=1", "no value", "b=two words" });
 			Assert.Equal("two words", AppUtilities.ReadKeyValueFile(file)["b"]);
 			Assert.Equal(2, AppUtilities.ReadKeyValueFile(file).Count);
 			Assert.Throws<FileNotFoundException>(() => AppUtilities.ReadKeyValueFile(file + ".missing"));
-			// The mappers' embedded string map holds only comments.
+			// The mappers' embedded string map holds only comments and a blank line.
 			Assert.Empty(AppUtilities.ReadEmbeddedKeyValueFile("LEDMMapperObjects", "LEDMMapperObjects.LedmStringMap.properties"));
 			AppUtilities.saveXMLTreeToAFile("<r/>", file);
 			Assert.Equal("<r/>" + Environment.NewLine, new string(AppUtilities.readFileToBytes(file)));
 			Assert.Null(AppUtilities.readFileToBytes(file + ".missing"));
+		}
+
+		[Fact]
+		public void AppUtilitiesPostsDataToAUrl()
+		{
+			using (PrinterFixture printer = new PrinterFixture())
+			{
+				Assert.True(AppUtilities.postDataToURL("http://127.0.0.1:" + printer.Port + "/DevMgmt/Posted.xml", "a=1&b=2"));
+				Assert.Equal("a=1&b=2", File.ReadAllText(printer.DevMgmtFile("Posted.xml")));
+			}
 		}
 		#endregion
 
@@ -302,6 +313,28 @@ namespace Tests
 			ErrorLog.WriteEvent(IAssembly_Errors.HPAppTools_ErrorVer, "99", "After {0}", "rotation");
 			Assert.Contains("Error Code:1099" + Environment.NewLine + "Description: After rotation", File.ReadAllText(LogFile("ErrorLog.txt")));
 			Assert.Empty(boxes);
+		}
+
+		[Fact]
+		public void ErrorLogThatCannotCreateItsFileStillTakesErrors()
+		{
+			// The first ErrorLog of a run, where a file stands in the way of the log folder.
+			string folder = Path.GetDirectoryName(LogFile(""));
+			Directory.Delete(folder, true);
+			File.WriteAllText(folder, "");
+			typeof(ErrorLog).GetField("m_errorOutput", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			try
+			{
+				new ErrorLog("Toolbox problem", "Something went wrong.", "It was logged.", "Toolbox", "System");
+				ErrorLog.WriteEvent(IAssembly_Errors.HPAppTools_ErrorVer, "99", "Not {0}", "written");
+				ErrorLog.WriteLine(IAssembly_Errors.HPAppTools_ErrorVer, "99", "Not written");
+				Assert.Single(boxes);
+			}
+			finally
+			{
+				File.Delete(folder);
+				new ErrorLog("Toolbox problem", "Something went wrong.", "It was logged.", "Toolbox", "System");
+			}
 		}
 
 		[Fact]

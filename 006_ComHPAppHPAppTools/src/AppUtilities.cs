@@ -57,7 +57,7 @@ namespace Com.HP.App.HPAppTools
 				string line;
 				while ((line = reader.ReadLine()) != null)
 				{
-					if (!line.StartsWith("#"))
+					if (!line.StartsWith("#") && line.IndexOf('=') != -1)
 					{
 						string[] keyValue = line.Split(new char[] { '=' });
 						retVal[keyValue[0]] = keyValue[1];
@@ -79,7 +79,7 @@ namespace Com.HP.App.HPAppTools
 				string line;
 				while ((line = reader.ReadLine()) != null)
 				{
-					if (!line.StartsWith("#"))
+					if (!line.StartsWith("#") && line.IndexOf('=') != -1)
 					{
 						string[] keyValue = line.Split(new char[] {'='});
 						retVal[keyValue[0]] = keyValue[1];
@@ -119,7 +119,7 @@ namespace Com.HP.App.HPAppTools
 				//Restrict the length of fax number to the maximum field length of the device.
 				if (maxFieldLength > 0 && faxNumArray.Length > maxFieldLength)
 				{
-					return faxNum.Substring(0, maxFieldLength);	
+					faxNumArray = faxNum.Substring(0, maxFieldLength).ToCharArray();
 				}
 
 				//Add only valid numeric and special chars to a string and return.
@@ -149,7 +149,7 @@ namespace Com.HP.App.HPAppTools
 				//Restrict the length og fax number to the maximum field length of the device.
 				if (faxNumArray.Length > maxFieldLength)
 				{
-					return faxNum.Substring(0, maxFieldLength);	
+					faxNumArray = faxNum.Substring(0, maxFieldLength).ToCharArray();
 				}
 
 				//Replace all non-valid fax numberic and special chars with blank space.
@@ -386,8 +386,8 @@ namespace Com.HP.App.HPAppTools
 			{
 				foreach (string s in temp)
 				{
-					int value = int.Parse(s);
-					if ((value > 255) || (value < 0))
+					int value;
+					if (!int.TryParse(s, out value) || (value > 255) || (value < 0))
 					{
 						return null;
 					}
@@ -513,6 +513,14 @@ namespace Com.HP.App.HPAppTools
 
 			try
 			{
+				byte[] postData = Encoding.UTF8.GetBytes(dataToPost);
+				request.Method = "POST";
+				request.ContentType = "application/x-www-form-urlencoded";
+				request.ContentLength = postData.Length;
+				using (Stream requestStream = request.GetRequestStream())
+				{
+					requestStream.Write(postData, 0, postData.Length);
+				}
 				response = (HttpWebResponse) request.GetResponse();
 
 				// did it work?
@@ -591,7 +599,8 @@ namespace Com.HP.App.HPAppTools
 					{
 						fileInfo = new FileInfo(filePath);
 						byteArray = new char[(int) (fileInfo.Length)];
-						streamReader.ReadBlock(byteArray, 0, (int) (fileInfo.Length));
+						int charCount = streamReader.ReadBlock(byteArray, 0, (int) (fileInfo.Length));
+						Array.Resize(ref byteArray, charCount);
 						return byteArray;
 					}
 				}
@@ -690,7 +699,7 @@ namespace Com.HP.App.HPAppTools
 
 			try
 			{
-				mutex = new Mutex();
+				mutex = new Mutex(false, "AppUtilities.RefreshMemory");
 				mutex.WaitOne();
 
 				//reduce frequency of refreshing released memory
@@ -714,7 +723,7 @@ namespace Com.HP.App.HPAppTools
 
 						if (Environment.OSVersion.Platform == PlatformID.Win32NT )
 						{
-							NativeMethods.SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, min, max);
+							NativeMethods.SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, new IntPtr(min), new IntPtr(max));
 							GC.GetTotalMemory(true);
 						}
 						//otherwise do nothing because not running Windows ...

@@ -77,8 +77,8 @@ namespace Com.HP.App.HPAppTools
         {
             // All fields are static, so each construction replaces the shared state for every
             // caller. Until one construction succeeds, m_errorOutput is null and the static
-            // writers throw NullReferenceException. If ErrorLogFile's constructor throws, no later
-            // field is assigned on that call and the message goes only to the console.
+            // writers skip the file. If ErrorLogFile's constructor throws, no later field is
+            // assigned on that call and the message goes only to the console.
             try {
             m_errorOutput = new ErrorLogFile(title);
             // Read once here. A later change to the debug setting has no effect until ErrorLog is
@@ -111,7 +111,8 @@ namespace Com.HP.App.HPAppTools
             // dialog never contains errorDescription; it shows the configured dialog text and
             // version details.
             WriteLineMessageBox();
-            m_errorOutput.WriteLine(errorCode, errorDescription);
+            if (m_errorOutput != null)
+                m_errorOutput.WriteLine(errorCode, errorDescription);
 
             if (m_debugState)
             {
@@ -136,7 +137,8 @@ namespace Com.HP.App.HPAppTools
             WriteLineMessageBox();
             // The placeholders are filled in by ErrorLogFile and HPDebug. formatParams have no
             // effect on the dialog text.
-            m_errorOutput.WriteLine(errorCode, errorDescription, formatParams);
+            if (m_errorOutput != null)
+                m_errorOutput.WriteLine(errorCode, errorDescription, formatParams);
             if (m_debugState)
             {
                 HPDebug.DebugOutput.WriteLine(errorCode + " : " + errorDescription, HPDebug.DebugOutput.ERROR, formatParams);
@@ -155,7 +157,8 @@ namespace Com.HP.App.HPAppTools
             // Same logging as WriteLine but with no dialog. DataGridPrinter reports its drawing
             // errors through this overload.
             string errorCode = assemblyNumber + errorNumber;
-            m_errorOutput.WriteLine(errorCode, errorDescription);
+            if (m_errorOutput != null)
+                m_errorOutput.WriteLine(errorCode, errorDescription);
 
             if (m_debugState)
             {
@@ -177,7 +180,8 @@ namespace Com.HP.App.HPAppTools
         public static void WriteEvent(string assemblyNumber, string errorNumber, string errorDescription, params object[] formatParams)
         {
             string errorCode = assemblyNumber + errorNumber;
-            m_errorOutput.WriteLine(errorCode, errorDescription, formatParams);
+            if (m_errorOutput != null)
+                m_errorOutput.WriteLine(errorCode, errorDescription, formatParams);
             if (m_debugState)
             {
                 HPDebug.DebugOutput.WriteLine(errorCode + " : " + errorDescription, HPDebug.DebugOutput.ERROR, formatParams);
@@ -197,7 +201,8 @@ namespace Com.HP.App.HPAppTools
             string errorCode = assemblyNumber + errorNumber;
             // The file entry carries the error code. The debug line below carries only the stack
             // trace.
-            m_errorOutput.WriteLine(errorCode, e.StackTrace);
+            if (m_errorOutput != null)
+                m_errorOutput.WriteLine(errorCode, e.StackTrace);
 
             if (m_debugState)
             {

@@ -78,6 +78,7 @@ namespace Com.HP.App.HPAppTools
 			DateTime now = DateTime.Now;
 			// line 1 is the time stamp:
 			string time = now.ToString( "r" ) + "; ";
+			StreamWriter file = null;
 
 			try
 			{
@@ -89,7 +90,7 @@ namespace Com.HP.App.HPAppTools
 
 				FileInfo fileInfo = new FileInfo( m_logFile );
 
-				StreamWriter file = File.AppendText( m_logFile );
+				file = File.AppendText( m_logFile );
 
 				switch( type )
 				{
@@ -153,6 +154,11 @@ namespace Com.HP.App.HPAppTools
 			}
 			catch( Exception ex )
 			{
+				// Closed before the error is logged, since logging writes to this file again.
+				if( file != null )
+				{
+					file.Close();
+				}
 				ErrorLog.WriteLine(IAssembly_Errors.HPAppTools_ErrorVer, IHPAppTools_ErrorConstants.Error_Log_Cannot_Be_Written,
 					"--> ErrorLogFile, msg(): " + ex.ToString());
 			}

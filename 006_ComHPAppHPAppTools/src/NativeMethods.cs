@@ -5,11 +5,11 @@ namespace Com.HP.App.HPAppTools
     internal static class NativeMethods
     {
         /// <summary>
-        /// The working set sizes are passed as int.
+        /// The working set sizes are SIZE_T, so they are passed as IntPtr.
         /// </summary>
         [DllImport("kernel32.dll")]
         internal static extern int SetProcessWorkingSetSize(System.IntPtr process,
-            int minimumWorkingSetSize,
-            int maximumWorkingSetSize);
+            System.IntPtr minimumWorkingSetSize,
+            System.IntPtr maximumWorkingSetSize);
     }
 }

@@ -100,8 +100,10 @@ namespace Com.HP.App.HPAppTools
                                                      + "images" + Path.DirectorySeparatorChar + "status_notallowed_32.png";
 
                         // Scaled to 26x26 to match the width of picStatusSymbol. The 32-pixel
-                        // source is loaded from file each time the box opens.
-                        picStatusSymbol.Image = new Bitmap(Image.FromFile(notAllowed), new System.Drawing.Size(26, 26));
+                        // source is loaded from file each time the box opens, and released
+                        // once scaled.
+                        using (Image source = Image.FromFile(notAllowed))
+                            picStatusSymbol.Image = new Bitmap(source, new System.Drawing.Size(26, 26));
                         break;
                     }
                 case OOVMessageBoxImageType.Error:
@@ -112,7 +114,8 @@ namespace Com.HP.App.HPAppTools
                                                + "images" + Path.DirectorySeparatorChar
                                                + "status_critical_32.png";
 
-                        picStatusSymbol.Image = new Bitmap(Image.FromFile(error), new System.Drawing.Size(26, 26));
+                        using (Image source = Image.FromFile(error))
+                            picStatusSymbol.Image = new Bitmap(source, new System.Drawing.Size(26, 26));
                         break;
                     }
                 case OOVMessageBoxImageType.Warning:
@@ -123,7 +126,8 @@ namespace Com.HP.App.HPAppTools
                                                  + "images" + Path.DirectorySeparatorChar
                                                  + "status_minor_32.png";
 
-                        picStatusSymbol.Image = new Bitmap(Image.FromFile(warning), new System.Drawing.Size(26, 26));
+                        using (Image source = Image.FromFile(warning))
+                            picStatusSymbol.Image = new Bitmap(source, new System.Drawing.Size(26, 26));
                         break;
                     }
                 case OOVMessageBoxImageType.Information:
@@ -134,7 +138,8 @@ namespace Com.HP.App.HPAppTools
                                               + "images" + Path.DirectorySeparatorChar
                                               + "status_informational_32.png";
 
-                        picStatusSymbol.Image = new Bitmap(Image.FromFile(info), new System.Drawing.Size(26, 26));
+                        using (Image source = Image.FromFile(info))
+                            picStatusSymbol.Image = new Bitmap(source, new System.Drawing.Size(26, 26));
                          break; 
                      }
                 case OOVMessageBoxImageType.Question:
@@ -145,7 +150,8 @@ namespace Com.HP.App.HPAppTools
                                                   + "images" + Path.DirectorySeparatorChar
                                                   + "status_unknown_32.png";
 
-                        picStatusSymbol.Image = new Bitmap(Image.FromFile(question), new System.Drawing.Size(26, 26));
+                        using (Image source = Image.FromFile(question))
+                            picStatusSymbol.Image = new Bitmap(source, new System.Drawing.Size(26, 26));
                          break;
                      }
                 case OOVMessageBoxImageType.None:

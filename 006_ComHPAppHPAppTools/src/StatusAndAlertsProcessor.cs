@@ -717,9 +717,7 @@ namespace Com.HP.App.HPAppTools
                 {
                     if (_alertData.alertDetails[cnt]._alertDetailsCategory.Equals(UiAlertDetailsCategory.userAction))
                     {
-                        // The index is checked against both limits, so at most one action line
-                        // (index 1) is written, even though the status array has room for more.
-                        if (i < _maxDevStatusMessages && i < _maxAlertMessages)
+                        if (i < _maxDevStatusMessages)
                             _deviceStatusMessages[i] = _sf.GetString("res_alertID_userAction_" + 
                                 _alertData.alertDetails[cnt]._alertDetailsData.ToString());
                         i++;

@@ -152,7 +152,7 @@ namespace Com.HP.App.HPAppTools
                     {
                         pagesRemainingString = "--";
                     }
-                    else if (_suppliesData.pagesRemaining == 1)
+                    else if (_suppliesData.pagesRemaining < 50)
                     {
                         pagesRemainingString = _sf.GetString("res_lt_fifty_long");
                         _approximateValueShown = true;
