@@ -467,7 +467,7 @@ namespace Tests
 			{
 				list.Columns.Add("Time", 200);
 				list.Columns.Add("Event", 300);
-				for (int i = 0; i < 100; i++)
+				for (int i = 0; i < 80; i++)
 				{
 					list.Items.Add(new ListViewItem(new[] { "2024-03-01 12:" + i, "Event " + i }));
 				}
@@ -479,11 +479,27 @@ namespace Tests
 				Assert.InRange(printer.rowCount, 20, 99);
 				Assert.Equal(Color.Gray.ToArgb(), Pixel(page, 5, 102));
 				Assert.Contains(Enumerable.Range(0, 200).Select(x => Pixel(page, x, printer.currentPrinterLineLocation - 8)), c => Color.FromArgb(c).R < 128);
+				// The rows lie at least a line of the 10-point print font apart: the text of each
+				// row starts that far below the text of the row before it.
+				int[] inked = Enumerable.Range(120, 60).Where(y => Enumerable.Range(0, 200).Any(x => Color.FromArgb(Pixel(page, x, y)).R < 128)).ToArray();
+				int[] tops = inked.Where(y => !inked.Contains(y - 1)).ToArray();
+				using (Font rowFont = new Font("Arial Unicode MS", 10))
+				{
+					Assert.InRange(tops[2] - tops[1], rowFont.GetHeight(g), 100);
+				}
 
 				e = new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings);
+				int portraitRows = printer.rowCount;
 				printer = new ListViewPrinter(list, document, printer.rowCount, "Event Log", e, 100);
 				Assert.True(printer.DrawListView());
 				Assert.False(e.HasMorePages);
+
+				// A landscape page, as chosen for the document, holds fewer rows.
+				document.DefaultPageSettings.Landscape = true;
+				e = new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, document.DefaultPageSettings);
+				printer = new ListViewPrinter(list, document, 0, "Event Log", e, 100);
+				Assert.False(printer.DrawListView());
+				Assert.InRange(printer.rowCount, 1, portraitRows - 1);
 			}
 		}
 
@@ -504,10 +520,21 @@ namespace Tests
 			using (Graphics g = Graphics.FromImage(page))
 			{
 				g.Clear(Color.White);
-				DataGridPrinter printer = new DataGridPrinter(grid, document, table, new System.Collections.ArrayList { "Code" });
+				grid.Location = new Point(100, 40);
+				DataGridPrinter printer = new DataGridPrinter(grid, document, table, new System.Collections.ArrayList { "Event" });
 				Assert.True(printer.DrawDataGrid(g));
 				Assert.InRange(printer.RowCount, 1, 79);
 				Assert.Equal(grid.HeaderBackColor.ToArgb(), Pixel(page, printer.PgWidth - 2, printer.MarginTop + 2));
+				Func<int, int, int, bool> inked = (left, right, top) => Enumerable.Range(left, right - left).Any(x => Enumerable.Range(top, 15).Any(y => Color.FromArgb(Pixel(page, x, y)).R < 128));
+				// The first row's text lies in that row, below the header, whatever the grid's Y;
+				// the visible columns Time and Code share the page right of the grid's X, and the
+				// ignored Event column is left out, so the Code column holds only its short code.
+				int code = (printer.PgWidth + grid.Left) / 2;
+				Assert.True(inked(grid.Left, code, printer.MarginTop + 20));
+				Assert.True(inked(code, code + 20, printer.MarginTop + 20));
+				Assert.False(inked(code + 20, printer.PgWidth, printer.MarginTop + 20));
+				// No row is drawn past the bottom margin.
+				Assert.False(inked(0, printer.PgWidth, printer.PgHeight - printer.MarginBottom + 1));
 				printer.PageNumber++;
 				g.Clear(Color.White);
 				Assert.False(printer.DrawDataGrid(g));

@@ -79,8 +79,8 @@ namespace Com.HP.App.HPAppTools
 		private int TopMargin;
 		private int BottomMargin;
 		/// <summary>
-		/// Never changed in this class. The page-break limit in DrawRows grows only if the caller
-		/// advances it for each page.
+		/// Neither changed nor read in this class; the page-break limit in DrawRows counts only the
+		/// rows drawn on the current page.
 		/// </summary>
 		public int PageNumber = 1;
 		/// <summary>
@@ -144,11 +144,11 @@ namespace Com.HP.App.HPAppTools
                         lColumnCount = TheTableStyle.GridColumnStyles.Count - _ignoreColumns.Count;
                     }
 
-                    // Integer division over the visible columns: PageWidth 850 and 4 columns give
-                    // 212, leaving 2 units unused. A count of zero throws DivideByZeroException,
-                    // which DrawDataGrid logs. The ignore list length is subtracted as is, so each
-                    // entry is expected to name a real column.
-                    columnwidth = PageWidth / lColumnCount;
+                    // Integer division of the page right of the grid's X over the visible columns:
+                    // PageWidth 850, X 0 and 4 columns give 212, leaving 2 units unused. A count of
+                    // zero throws DivideByZeroException, which DrawDataGrid logs. The ignore list
+                    // length is subtracted as is, so each entry is expected to name a real column.
+                    columnwidth = (PageWidth - TheDataGrid.Location.X) / lColumnCount;
                 }
                 else
                 {
@@ -157,7 +157,7 @@ namespace Com.HP.App.HPAppTools
                     {
                         lColumnCount = TheTable.Columns.Count - _ignoreColumns.Count;
                     }
-                    columnwidth = PageWidth /lColumnCount;
+                    columnwidth = (PageWidth - TheDataGrid.Location.X) /lColumnCount;
                 }
 
                 // To get rid of compile warning on RectangleF CellBounds
@@ -206,9 +206,11 @@ namespace Com.HP.App.HPAppTools
                     for (int i = 0; i < TheTable.Columns.Count; i++)
                     {
                         string name = TheTable.Columns[i].ToString();
+                        if (IgnoreColumn(TheTable.Columns[i].ColumnName))
+                            continue;
 
                         // CellBounds
-                        CellBounds = new RectangleF(xpos, TheDataGrid.Location.Y + TopMargin + ((RowCount - lRowCount) * (TheDataGrid.Font.SizeInPoints + 10)), columnwidth, TheDataGrid.HeaderFont.SizeInPoints + 10);
+                        CellBounds = new RectangleF(xpos, TopMargin + ((RowCount - lRowCount) * (TheDataGrid.Font.SizeInPoints + 10)), columnwidth, TheDataGrid.HeaderFont.SizeInPoints + 10);
                         rect = CellBounds;
                         if (xpos + columnwidth <= PageWidth)
                         {
@@ -258,7 +260,7 @@ namespace Com.HP.App.HPAppTools
                             lColumnCount = TheTableStyle.GridColumnStyles.Count - _ignoreColumns.Count;
                         }
 
-                        columnwidth = PageWidth / lColumnCount;
+                        columnwidth = (PageWidth - TheDataGrid.Location.X) / lColumnCount;
                     }
                     else
                     {
@@ -267,7 +269,7 @@ namespace Com.HP.App.HPAppTools
                         {
                             lColumnCount = TheTable.Columns.Count - _ignoreColumns.Count;
                         }
-                        columnwidth = PageWidth /lColumnCount;
+                        columnwidth = (PageWidth - TheDataGrid.Location.X) /lColumnCount;
                     }
 
                     int lRowCount = RowCount; // Note - declared public so save our current state
@@ -328,8 +330,10 @@ namespace Com.HP.App.HPAppTools
                         {
                             for (int j = 0; j < TheTable.Columns.Count; j++)
                             {
+                                if (IgnoreColumn(TheTable.Columns[j].ColumnName))
+                                    continue;
                                 // CellBounds
-                                RectangleF CellBounds = new RectangleF(xpos, TheDataGrid.Location.Y + TopMargin + ((RowCount - lRowCount + 1) * (TheDataGrid.Font.SizeInPoints + 10)), columnwidth, TheDataGrid.Font.SizeInPoints + 10);
+                                RectangleF CellBounds = new RectangleF(xpos, TopMargin + ((RowCount - lRowCount + 1) * (TheDataGrid.Font.SizeInPoints + 10)), columnwidth, TheDataGrid.Font.SizeInPoints + 10);
                                 if (xpos + columnwidth <= PageWidth)
                                 {
                                     g.DrawString(row[j].ToString(), TheDataGrid.Font, aFont, CellBounds, format);
@@ -342,12 +346,11 @@ namespace Com.HP.App.HPAppTools
 
                         RowCount++;
 
-                        // RowCount counts rows from the start of the document, so the limit scales
-                        // with PageNumber. Example: 18-unit rows, PageHeight 1100 and both margins
-                        // 100 on page 1 give a limit of 900. The break comes after row 51, since
-                        // 50 × 18 = 900 is not greater. The row that trips the limit has already
-                        // been drawn and counted.
-                        if (RowCount * (TheDataGrid.Font.SizeInPoints + 10) > (PageHeight * PageNumber) - (BottomMargin + TopMargin))
+                        // The page breaks when the next row, below the header slot and this page's
+                        // rows, would end past the bottom margin. Example: 18-unit rows, PageHeight
+                        // 1100 and both margins 100 give a limit of 900, so each page holds the
+                        // header and 49 rows, since (1 + 49) × 18 = 900 is not greater.
+                        if ((RowCount - lRowCount + 2) * (TheDataGrid.Font.SizeInPoints + 10) > PageHeight - (BottomMargin + TopMargin))
                         {
                             DrawHorizontalLines(g, Lines);
                             // Cleared so the next page does not redraw this page's row lines.
@@ -421,7 +424,7 @@ namespace Com.HP.App.HPAppTools
 				return;
 			}
 
-			for (int i = 0; i < TheTable.Columns.Count ; i++)
+			for (int i = 0; i < TheTable.Columns.Count - (_ignoreColumns == null ? 0 : _ignoreColumns.Count); i++)
 			{
 					// Each line runs from TopMargin down to the bottom, at a multiple of
 					// columnwidth from the grid's X.

@@ -47,8 +47,7 @@ namespace Com.HP.App.HPAppTools
 
         /// <summary>
         /// Build one of these per PrintPage event, passing the row index reached on the previous
-        /// page as rowCount; the list view must hold at least one item, since the row height is
-        /// taken from its first item.
+        /// page as rowCount.
         /// </summary>
         public ListViewPrinter(ListView listView, PrintDocument aPrintDocument, int rowCount, string headerText, PrintPageEventArgs e, int TopLocation)
         {
@@ -59,8 +58,8 @@ namespace Com.HP.App.HPAppTools
             _eventArgs = e;
             _TopMargin = TopLocation;
 
-            _PageWidth = _thePrintDocument.PrinterSettings.DefaultPageSettings.Bounds.Width;
-            _PageHeight = _thePrintDocument.PrinterSettings.DefaultPageSettings.Bounds.Height;
+            _PageWidth = _eventArgs.PageSettings.Bounds.Width;
+            _PageHeight = _eventArgs.PageSettings.Bounds.Height;
 
             _BottomMargin = 50; // just to give room at the bottom of the page
 
@@ -68,9 +67,9 @@ namespace Com.HP.App.HPAppTools
             // header and rows.
             _PrintableHeight = _PageHeight - _TopMargin - _BottomMargin;
 
-            // Row spacing follows the first item's font, while rows are drawn with a fixed
-            // 10-point font, so a larger item font leaves wider gaps between printed rows.
-            _rowHeight = (int)_currentListView.Items[0].Font.GetHeight(_eventArgs.Graphics);
+            // Row spacing is the height of the fixed 10-point font the rows are drawn with.
+            using (Font rowFont = new Font("Arial Unicode MS", 10, FontStyle.Regular))
+                _rowHeight = (int)Math.Ceiling(rowFont.GetHeight(_eventArgs.Graphics));
             _listViewName = _currentListView.Name;
 
         }

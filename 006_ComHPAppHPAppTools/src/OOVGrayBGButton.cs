@@ -101,7 +101,7 @@ namespace Com.HP.App.HPAppTools
                     float textTop = centerTop - textHeight;
 
                     // paint the text
-                    e.Graphics.DrawString(buttonText, thisFont, brush, textLeft, textTop, sf);
+                    e.Graphics.DrawString(buttonText, thisFont, brush, new RectangleF(textLeft, textTop, l - textLeft, textSize.Height), sf);
 
                 }
             }

@@ -126,7 +126,7 @@ namespace Com.HP.App.HPAppTools
 
 				if (_drawSeparator)
 				{
-					using (SolidBrush brush = new SolidBrush(pnlSeparator.ForeColor))
+					using (SolidBrush brush = new SolidBrush(pnlSeparator.BackColor))
 					using (Pen p = new Pen(brush, pnlSeparator.Size.Height))
 					{
                         int x = pnlSeparator.Location.X;
